@@ -1,3 +1,5 @@
+using System;
+
 namespace ProgJalsavo
 {
     /// <summary>
@@ -10,4 +12,16 @@ namespace ProgJalsavo
     public enum TYPE_RESULT { PortError, TimeoutError, Error, DeviceError, Ok };
 
     public delegate void ProgEventHandler(object sender, ProgEventArgs e);
+    /// <summary>What ended (TypeEvent) and how (TypeResult); raised once per operation.</summary>
+    public class ProgEventArgs : EventArgs
+    {
+        public TYPE_EVENT TypeEvent;
+        public TYPE_RESULT TypeResult;
+
+        public ProgEventArgs(TYPE_EVENT typeEvent, TYPE_RESULT typeResult)
+        {
+            TypeEvent = typeEvent;
+            TypeResult = typeResult;
+        }
+    }
 }

@@ -157,7 +157,7 @@ namespace ProgJalsavo
                     this.Invoke(new DelegateBoolParameter(SetVisible), new object[] { false });
                     this.Invoke(new DelegateBoolParameter(SetTextVisible), new object[] { false });
                 }
-                else if (e.TypeEvent == TYPE_EVENT.Writing)
+                else if (e.TypeEvent == TYPE_EVENT.Programming)
                 {
                     MessageBox.Show(GetLabel("MsgProgOk"));
 
@@ -305,7 +305,7 @@ namespace ProgJalsavo
             }
             else 
             {
-                if (e.TypeEvent == TYPE_EVENT.Writing)
+                if (e.TypeEvent == TYPE_EVENT.Programming)
                 {
                     this.Invoke(new DelegateStringParameter(SetText), new object[] { GetLabel("LblProgErr") });
                     MessageBox.Show(GetLabel("MsgProgErr"));

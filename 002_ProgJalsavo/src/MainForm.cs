@@ -13,7 +13,7 @@ using Microsoft.Win32;
 
 namespace ProgJalsavo
 {
-    public partial class MainForm : Form
+    public partial class MainForm : Form, IProgrammerForm
     {
         public DataProgramming dataProgramming { get { return dp; } } 
 		public string FileVersion { get { return Assembly.GetExecutingAssembly().GetName().Version.ToString(); }  }
@@ -38,6 +38,32 @@ namespace ProgJalsavo
 		string charZone = "Z";
 	string charSpeecCommand = "F";
 	string charSmsCommand = "S";
+        string file_prog;
+        Thread tr;
+        DataProgramming dp;
+        DataProgramming dp_backup;
+        Programmer programmer;
+        MessageForm messageForm;
+        ScrForm scrForm;
+        int Language;
+        int iBufferRx;
+        int iBufferTx;
+        string m_PortaSeriale;
+        bool fileamiloaded;
+        bool bParamChanged;
+        bool ViewProgramErr;
+        bool drawObject;
+        bool viewObject;
+        bool administratorTool;
+        bool bProgramMessage;
+        int iPiantina;
+        TIPO_DISEGNO idObj;
+        bool x2y2Obj;
+        bool m_Drawing;
+        PointF m_point1;
+        PointF m_point2;
+        Point m_startmove;
+        Point m_nextmove;
 
 		public MainForm(string[] args)
         {
@@ -1010,9 +1036,9 @@ namespace ProgJalsavo
         {   
             try
             {
-                // Files of type AmicaOldFile open the older manual; every other type opens the
+                // Files of type isAmica2008 open the older manual; every other type opens the
                 // newer one. Both open at the "piantine" keyword.
-                if (dp.file_type == FileType.AmicaOldFile)
+                if (dp.file_type == DataProgramming.FileType.isAmica2008)
                     System.Windows.Forms.Help.ShowHelp(this, String.Format("{0}//{1}", Application.StartupPath, "ManualeAmica64.chm"),
                         HelpNavigator.KeywordIndex, "piantine");
                 else

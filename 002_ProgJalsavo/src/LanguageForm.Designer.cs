@@ -2,19 +2,19 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-namespace Embedded_Prog_AmicaWEB
+namespace ProgJalsavo
 {
     /// <summary>
     /// Description of LanguageForm.
     /// </summary>
     public class LanguageForm : Form
     {
-        private frmSelect m_MainForm;
+        private Form m_MainForm;
         private System.ComponentModel.IContainer components;
         private System.Windows.Forms.Button ButtonOk;
         private System.Windows.Forms.ComboBox ComboBoxLanguage;
 
-        public LanguageForm(frmSelect mainform) {
+        public LanguageForm(Form mainform) {
             MainForm = mainform;
             InitializeComponent();
         }
@@ -24,7 +24,7 @@ namespace Embedded_Prog_AmicaWEB
             ComboBoxLanguage.SelectedIndex = 0;
         }
         
-        public frmSelect MainForm {
+        public Form MainForm {
             set {
                 m_MainForm = value;
             }

@@ -1,0 +1,117 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using Microsoft.Win32;
+
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+namespace ProgJalsavo.Tests
+{
+    /// <summary>
+    /// Opens MainForm the way Program.Main does, reaches its private members, and answers the
+    /// modal dialogs it shows (recording their texts) so that no test waits on a person.
+    /// </summary>
+    public static class Aiuto
+    {
+        public static List<string> Messaggi = new List<string>();
+        public static DialogResult Risposta = DialogResult.Yes;
+        public static Action<Form> Dialogo;
+        static Timer timer;
+        const BindingFlags Tutti = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
+
+        /// <summary>
+        /// The program reads its files next to the running executable: under a test that is the
+        /// test host's folder, so the language files and the example go there.
+        /// </summary>
+        public static string Cartella
+        {
+            get
+            {
+                string bin = AppDomain.CurrentDomain.BaseDirectory;
+                foreach (string f in new[] { "Lang/GUI/locale_ita.xml", "Lang/GUI/locale_eng.xml" })
+                {
+                    Directory.CreateDirectory(Path.GetDirectoryName(Path.Combine(Application.StartupPath, f)));
+                    File.Copy(Path.Combine(bin, f), Path.Combine(Application.StartupPath, f), true);
+                }
+                return Application.StartupPath;
+            }
+        }
+
+        public static MainForm Apri(string nome, bool copia = true)
+        {
+            if (copia)
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "esempio.ami"), Path.Combine(Cartella, nome + ".ami"), true);
+            Messaggi.Clear();
+            Risposta = DialogResult.Yes;
+            Dialogo = null;
+            if (timer == null)
+            {
+                timer = new Timer();
+                timer.Interval = 50;
+                timer.Tick += Rispondi;
+                timer.Start();
+            }
+            MainForm f = new MainForm(new[] { "Prova", nome, "Test" });
+            f.Show();
+            Application.DoEvents();
+            return f;
+        }
+
+        static void Rispondi(object sender, EventArgs e)
+        {
+            foreach (Form f in new List<Form>(EnumForms()))
+            {
+                if (!f.Modal || !f.Visible)
+                    continue;
+                FieldInfo testo = f.GetType().GetField("msgbox_text", Tutti);
+                Messaggi.Add(testo != null ? (string)testo.GetValue(f) : f.GetType().Name);
+                if (testo == null && Dialogo != null)
+                    Dialogo(f);
+                else
+                    f.DialogResult = Risposta;
+            }
+        }
+
+        static IEnumerable<Form> EnumForms()
+        {
+            foreach (Form f in Application.OpenForms)
+                yield return f;
+        }
+
+        public static void CancellaRegistro()
+        {
+            Registry.CurrentUser.DeleteSubKeyTree(@"Software\Jalsavo Programmer", false);
+        }
+
+        public static object Campo(object o, string nome)
+        {
+            return o.GetType().GetField(nome, Tutti).GetValue(o);
+        }
+
+        public static void Imposta(object o, string nome, object valore)
+        {
+            o.GetType().GetField(nome, Tutti).SetValue(o, valore);
+        }
+
+        public static object Chiama(object o, string nome, params object[] args)
+        {
+            return o.GetType().GetMethod(nome, Tutti).Invoke(o, args);
+        }
+
+        /// <summary>A left click on the plan at grid cell (x, y).</summary>
+        public static void Clic(MainForm f, int x, int y)
+        {
+            JalsavoBox p = (JalsavoBox)Campo(f, "PnlJalsavo");
+            MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, 1, (int)(x * p.ZoomSetting), (int)(y * p.ZoomSetting), 0);
+            Chiama(f, "PnlJalsavo_MouseClick", p, e);
+        }
+
+        public static void Premi(object o, string campo)
+        {
+            ((ToolStripItem)Campo(o, campo)).PerformClick();
+            Application.DoEvents();
+        }
+    }
+}
