@@ -39,13 +39,13 @@ namespace ProgJalsavo.Tests
             }
         }
 
-        public static MainForm Apri(string nome, bool copia = true)
+        public static MainForm Apri(string nome, bool copia = true, Action<Form> dialogo = null)
         {
             if (copia)
                 File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "esempio.ami"), Path.Combine(Cartella, nome + ".ami"), true);
             Messaggi.Clear();
             Risposta = DialogResult.Yes;
-            Dialogo = null;
+            Dialogo = dialogo;
             if (timer == null)
             {
                 timer = new Timer();
@@ -106,6 +106,39 @@ namespace ProgJalsavo.Tests
             JalsavoBox p = (JalsavoBox)Campo(f, "PnlJalsavo");
             MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, 1, (int)(x * p.ZoomSetting), (int)(y * p.ZoomSetting), 0);
             Chiama(f, "PnlJalsavo_MouseClick", p, e);
+        }
+
+        public static void Muovi(MainForm f, int x, int y)
+        {
+            JalsavoBox p = (JalsavoBox)Campo(f, "PnlJalsavo");
+            MouseEventArgs e = new MouseEventArgs(MouseButtons.None, 0, (int)(x * p.ZoomSetting), (int)(y * p.ZoomSetting), 0);
+            Chiama(f, "PnlJalsavo_MouseMove", p, e);
+        }
+
+        /// <summary>Clicks a strip button: ItemClicked first, then CheckOnClick, as a mouse click does.</summary>
+        public static void Arma(MainForm f, string pulsante)
+        {
+            ToolStripItem item = (ToolStripItem)Campo(f, pulsante);
+            Chiama(f, item.Owner.Name + "_ItemClicked", item.Owner, new ToolStripItemClickedEventArgs(item));
+            ToolStripButton b = item as ToolStripButton;
+            if (b != null && b.CheckOnClick)
+                b.Checked = !b.Checked;
+        }
+
+        public static void Tasto(MainForm f, Keys k)
+        {
+            Chiama(f, "MainForm_KeyDown", f, new KeyEventArgs(k));
+        }
+
+        public static DataProgramming Dp(MainForm f)
+        {
+            return (DataProgramming)Campo(f, "dp");
+        }
+
+        public static ObjType Ultimo(MainForm f, int layer)
+        {
+            ObjPiantina[] l = Dp(f)[layer, (int)Campo(f, "iPiantina")];
+            return l[l.Length - 1].obj;
         }
 
         public static void Premi(object o, string campo)
