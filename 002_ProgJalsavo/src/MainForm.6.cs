@@ -48,7 +48,7 @@ namespace ProgJalsavo
 					strMsg += "MessaggiTotali_fra.bin";
 					break;
 				case 3:					
-					strMsg += "MessaggiTotali_deu.bin";
+					strMsg += "MessaggiTotali_esp.bin";
 					break;
 				case 4:					
 					strMsg += "MessaggiTotali_esp.bin";

@@ -357,7 +357,7 @@ namespace ProgJalsavo
 					strTemp = MainForm.GetLabel("MsgCapProgFra");
 					break;
 				case 3:
-					strTemp = MainForm.GetLabel("MsgCapProgDeu");
+					strTemp = MainForm.GetLabel("MsgCapProgEsp");
 					break;
 				case 4:
 					strTemp = MainForm.GetLabel("MsgCapProgEsp");

@@ -20,6 +20,7 @@ namespace ProgJalsavo
         void SetVisible(bool visible);
         void SetMaxValue(int max_value);
         void IncValue();
+        void SetValue(int value);
         void SetDevice();
         object Invoke(Delegate method, params object[] args);
     }
@@ -197,6 +198,7 @@ namespace ProgJalsavo
 
         private void StartProgress(int steps)
         {
+            form.Invoke(new DelegateIntParameter(form.SetValue), 0);
             form.Invoke(new DelegateIntParameter(form.SetMaxValue), Math.Max(steps, 1));
             form.Invoke(new DelegateBoolParameter(form.SetVisible), true);
         }

@@ -66,11 +66,14 @@ namespace ProgJalsavo.Tests
                 if (!f.Modal || !f.Visible)
                     continue;
                 FieldInfo testo = f.GetType().GetField("msgbox_text", Tutti);
-                Messaggi.Add(testo != null ? (string)testo.GetValue(f) : f.GetType().Name);
-                if (testo == null && Dialogo != null)
-                    Dialogo(f);
-                else
-                    f.DialogResult = Risposta;
+                if (testo == null)
+                {
+                    if (Dialogo != null)
+                        Dialogo(f);
+                    continue;
+                }
+                Messaggi.Add((string)testo.GetValue(f));
+                f.DialogResult = Risposta;
             }
         }
 

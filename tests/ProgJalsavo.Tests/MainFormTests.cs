@@ -198,7 +198,7 @@ namespace ProgJalsavo.Tests
             MainForm f = Aiuto.Apri("lingua", true, inglese);
             Assert.Equal(1, volte);
             Assert.Equal("&Options", ((ToolStripItem)Aiuto.Campo(f, "MnuOptions")).Text);
-            Assert.True(((ToolStripItem)Aiuto.Campo(f, "MnuLanguage")).Visible);
+            Assert.True(((ToolStripItem)Aiuto.Campo(f, "MnuLanguage")).Available);
             f.Dispose();
             f = Aiuto.Apri("lingua", false, inglese);
             Assert.Equal(1, volte);

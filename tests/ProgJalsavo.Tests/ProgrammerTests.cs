@@ -1,0 +1,172 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+using Microsoft.Win32;
+using Xunit;
+
+namespace ProgJalsavo.Tests
+{
+    public class ProgrammerTests
+    {
+        [Fact]
+        public void ProgrammaELeggi()
+        {
+            using (new Dispositivo("/dev/ttyUSB40"))
+            {
+                // Odd chunk sizes: 7 bytes a write, 5 a read.
+                RegistryKey chiave = Registry.CurrentUser.CreateSubKey(@"Software\Jalsavo Programmer");
+                chiave.SetValue("Tx Buffer", "7");
+                chiave.SetValue("Rx Buffer", "5");
+                MainForm f = Aiuto.Apri("programma");
+                Aiuto.Chiama(f, "MnuProgram_Click", null, EventArgs.Empty);
+                Dispositivo.Attendi(f);
+                Assert.Contains("Programmazione completata.", Aiuto.Messaggi);
+                Assert.Equal("JALSAVO ver. 1.0", ((ToolStripItem)Aiuto.Campo(f, "StatusLabelDevice")).Text);
+                Assert.True(((MenuStrip)Aiuto.Campo(f, "MnuMain")).Enabled);
+
+                // Clear map 1, read: the drawings programmed before come back.
+                Aiuto.Chiama(f, "ToolComboBoxStripBt6_Click", null, EventArgs.Empty);
+                Assert.Equal(0, Aiuto.Dp(f).get_objs_lenght(0));
+                Aiuto.Chiama(f, "MnuLoad_Click", null, EventArgs.Empty);
+                Dispositivo.Attendi(f);
+                Assert.Contains("Lettura completata.", Aiuto.Messaggi);
+                Assert.Equal(9, Aiuto.Dp(f).get_objs_lenght(0));
+                Assert.Equal(9, ((System.Collections.IList)Aiuto.Campo(Aiuto.Campo(f, "PnlJalsavo"), "objs")).Count);
+                Assert.EndsWith(" ", f.Text);
+                f.Dispose();
+                chiave.DeleteValue("Tx Buffer");
+                chiave.DeleteValue("Rx Buffer");
+            }
+        }
+
+        [Fact]
+        public void RispostaCorta()
+        {
+            using (new Dispositivo("/dev/ttyUSB44", "--corto"))
+            {
+                MainForm f = Aiuto.Apri("corto");
+                Aiuto.Chiama(f, "MnuProgram_Click", null, EventArgs.Empty);
+                Dispositivo.Attendi(f);
+                Aiuto.Chiama(f, "MnuLoad_Click", null, EventArgs.Empty);
+                Dispositivo.Attendi(f);
+                Assert.Equal("Lettura non riuscita.", Aiuto.Messaggi[Aiuto.Messaggi.Count - 1]);
+                Assert.Equal(9, Aiuto.Dp(f).get_objs_lenght(0));
+                f.Dispose();
+            }
+        }
+
+        [Fact]
+        public void PortaCom()
+        {
+            using (new Dispositivo("/dev/ttyUSB45"))
+            {
+                RegistryKey chiave = Registry.CurrentUser.CreateSubKey(@"Software\Jalsavo Programmer");
+                chiave.SetValue("Serial Port", "/dev/ttyUSB46");
+                MainForm f = Aiuto.Apri("porta", true, d =>
+                {
+                    ((ComboBox)Aiuto.Campo(d, "ComboBoxPort")).SelectedItem = "/dev/ttyUSB45";
+                    d.DialogResult = DialogResult.OK;
+                });
+                Aiuto.Chiama(f, "MnuComPort_Click", null, EventArgs.Empty);
+                Assert.Equal("/dev/ttyUSB45", chiave.GetValue("Serial Port"));
+                Assert.Equal(" Porta: /dev/ttyUSB45", ((ToolStripItem)Aiuto.Campo(f, "StatusLabelPort")).Text);
+                f.Dispose();
+            }
+        }
+
+        [Fact]
+        public void Errori()
+        {
+            using (new Dispositivo("/dev/ttyUSB41", "--muto"))
+            {
+                // A port that is not there.
+                Registry.CurrentUser.CreateSubKey(@"Software\Jalsavo Programmer").SetValue("Serial Port", "/dev/ttyUSB49");
+                MainForm f = Aiuto.Apri("errori");
+                Aiuto.Chiama(f, "MnuLoad_Click", null, EventArgs.Empty);
+                Dispositivo.Attendi(f);
+                Assert.Contains("Impossibile aprire la porta seriale.", Aiuto.Messaggi);
+                Assert.True(((MenuStrip)Aiuto.Campo(f, "MnuMain")).Enabled);
+                f.Dispose();
+
+                // A device that never answers: the form refuses to close while it waits.
+                Registry.CurrentUser.CreateSubKey(@"Software\Jalsavo Programmer").SetValue("Serial Port", "/dev/ttyUSB41");
+                f = Aiuto.Apri("errori");
+                Aiuto.Chiama(f, "MnuProgram_Click", null, EventArgs.Empty);
+                Assert.False(((MenuStrip)Aiuto.Campo(f, "MnuMain")).Enabled);
+                FormClosingEventArgs chiudi = new FormClosingEventArgs(CloseReason.UserClosing, false);
+                Aiuto.Chiama(f, "MainForm_FormClosing", f, chiudi);
+                Assert.True(chiudi.Cancel);
+                Dispositivo.Attendi(f);
+                Assert.Contains("Il dispositivo non risponde.\r\nControllare il collegamento.", Aiuto.Messaggi);
+                Assert.True(((MenuStrip)Aiuto.Campo(f, "MnuMain")).Enabled);
+                f.Dispose();
+            }
+        }
+
+        [Fact]
+        public void DispositivoDiverso()
+        {
+            using (new Dispositivo("/dev/ttyUSB42", "--nome AMICAWEB"))
+            {
+                MainForm f = Aiuto.Apri("diverso");
+                Aiuto.Chiama(f, "MnuProgram_Click", null, EventArgs.Empty);
+                Dispositivo.Attendi(f);
+                Assert.Contains("Il dispositivo collegato non è compatibile.", Aiuto.Messaggi);
+                f.Dispose();
+            }
+        }
+
+        [Fact]
+        public void MessaggiVocali()
+        {
+            Registry.CurrentUser.CreateSubKey(@"Software\Jalsavo Programmer").SetValue("MaintenanceEnable", "1");
+            using (new Dispositivo("/dev/ttyUSB43"))
+            {
+                string cartella = Path.Combine(Path.GetTempPath(), "voce" + Guid.NewGuid().ToString("N"));
+                Directory.CreateDirectory(Path.Combine(cartella, "Lang", "Speech"));
+                byte[] esp = new byte[700];
+                System.Text.Encoding.ASCII.GetBytes("ESP").CopyTo(esp, 0);
+                File.WriteAllBytes(Path.Combine(cartella, "Lang", "Speech", "MessaggiTotali_esp.bin"), esp);
+
+                int passo = 0;
+                bool occupato = false;
+                MainForm f = null;
+                f = Aiuto.Apri("voce", true, d =>
+                {
+                    if (occupato || ((System.Threading.Thread)Aiuto.Campo(f, "tr"))?.IsAlive == true || (bool)Aiuto.Campo(d, "ProgrammingLock"))
+                        return;
+                    occupato = true;
+                    ComboBox lingua = (ComboBox)Aiuto.Campo(d, "ComboBoxMessaggi");
+                    int ora = passo++;
+                    // Run outside the timer tick, so that the tick answers the boxes it opens.
+                    d.BeginInvoke((Action)delegate
+                    {
+                        if (ora == 0 || ora == 2)
+                        {
+                            // Spanish, then French (whose file is missing).
+                            lingua.SelectedIndex = ora == 0 ? 3 : 2;
+                            Aiuto.Chiama(d, "ButtonProgramma_Click", null, EventArgs.Empty);
+                        }
+                        else if (ora == 1)
+                            Aiuto.Chiama(d, "ButtonVerifica_Click", null, EventArgs.Empty);
+                        else
+                            d.Close();
+                        occupato = false;
+                    });
+                });
+                Assert.True(((ToolStripItem)Aiuto.Campo(f, "MnuProgramSpeech")).Available);
+                f.ApplicationStartup = cartella;
+                Aiuto.Chiama(f, "MnuProgramSpeech_Click", null, EventArgs.Empty);
+                Assert.Equal(new[] {
+                    "Lingua dei messaggi non riconosciuta.", "Programmare i messaggi vocali nella lingua scelta?",
+                    "I messaggi presenti nel dispositivo saranno cancellati. Continuare?", "Programmazione messaggi completata.",
+                    "I messaggi del dispositivo sono in spagnolo.", "Programmare i messaggi vocali nella lingua scelta?",
+                    "I messaggi presenti nel dispositivo saranno cancellati. Continuare?", "File dei messaggi vocali non trovato." },
+                    Aiuto.Messaggi.ToArray());
+                f.Dispose();
+                Directory.Delete(cartella, true);
+            }
+            Registry.CurrentUser.CreateSubKey(@"Software\Jalsavo Programmer").DeleteValue("MaintenanceEnable");
+        }
+    }
+}
