@@ -7,11 +7,16 @@ with a frame of the same command or NAK. It keeps in memory what it is sent (pro
 voice messages 'M', images '1'..'5') and gives it back on a read.
 
     python3 stubs/dispositivo.py --porta /dev/ttyUSB0 [--nome JALSAVO] [--versione 1.0] [--muto] [--corto]
+    python3 stubs/dispositivo.py --porta /dev/ttyUSB0 --nome AMICAWEB --udp 5200
 
 --porta   where the pseudo-terminal is linked (Mono lists /dev/ttyS*, ttyUSB*, ttyACM*)
 --nome    the device name it answers to 'I' (the program's ProductName: JALSAVO)
 --muto    reads and never answers (the program then times out)
 --corto   answers every read one byte short (a faulty device)
+--udp     as the AMICAWEB device: starts with its factory network settings in 'P' (the 132-byte
+          image of 001's DataProgramming) and answers the LAN search ("AMICAWEB?" on this UDP
+          port, 127.0.0.1 only) by sending 'P' to the asker's address at the outbound port
+          (MyUDPoPort, bytes 42-43 of 'P')
 It prints "pronto" once the link is in place, and removes the link when it is stopped.
 """
 import argparse
@@ -19,6 +24,7 @@ import os
 import pty
 import select
 import signal
+import socket
 import sys
 import tty
 
@@ -82,6 +88,23 @@ class Dispositivo:
         return out, buf
 
 
+def fabbrica():
+    """The AMICAWEB device's factory settings, as 001's DataProgramming lays them out."""
+    def testo(t, n):
+        return t.encode("ascii").ljust(n, b"\0")
+
+    def ip(t):
+        return bytes(int(x) for x in t.split("."))
+
+    def porta(n):
+        return n.to_bytes(2, "little")
+
+    return (testo("AMICAWEB", 16) + ip("192.168.1.25") + porta(80) + ip("255.255.255.0")
+            + ip("192.168.1.1") + ip("192.168.1.1") + ip("0.0.0.0") + porta(5000) + porta(5200)
+            + porta(5201) + b"\0" + porta(5001) + testo("", 16) + testo("", 16) + testo("", 51)
+            + porta(5002))
+
+
 def main():
     ap = argparse.ArgumentParser(description=__doc__.splitlines()[0])
     ap.add_argument("--porta", default="/dev/ttyUSB0")
@@ -89,6 +112,7 @@ def main():
     ap.add_argument("--versione", default="1.0")
     ap.add_argument("--muto", action="store_true")
     ap.add_argument("--corto", action="store_true")
+    ap.add_argument("--udp", type=int, default=0)
     args = ap.parse_args()
 
     master, slave = pty.openpty()
@@ -107,9 +131,22 @@ def main():
     print("pronto", flush=True)
 
     dispositivo = Dispositivo(args.nome, args.versione, args.corto)
+    ascolto = [master]
+    if args.udp:
+        dispositivo.aree[ord("P")] = bytearray(fabbrica())
+        udp = socket.socket(socket.AF_INET, socket.SOCK_DGRAM)
+        udp.bind(("127.0.0.1", args.udp))
+        ascolto.append(udp)
     buf = b""
     while True:
-        select.select([master], [], [])
+        pronti = select.select(ascolto, [], [])[0]
+        if args.udp and udp in pronti:
+            richiesta, mittente = udp.recvfrom(512)
+            impostazioni = bytes(dispositivo.aree.get(ord("P"), b""))
+            if richiesta == b"AMICAWEB?" and len(impostazioni) == 132:
+                udp.sendto(impostazioni, (mittente[0], int.from_bytes(impostazioni[42:44], "little")))
+        if master not in pronti:
+            continue
         buf += os.read(master, 4096)
         if args.muto:
             buf = b""

@@ -52,6 +52,7 @@ namespace Embedded_Prog_AmicaWEB
             this.LblCtrlUsername = new System.Windows.Forms.Label();
             this.LblCtrlPortTCP = new System.Windows.Forms.Label();
             this.BtnExit = new System.Windows.Forms.Button();
+            this.BtnProgSpeech = new System.Windows.Forms.Button();
             this.BtnProgramma = new System.Windows.Forms.Button();
             this.BtnLeggi = new System.Windows.Forms.Button();
             this.TxtPortUdpout = new System.Windows.Forms.TextBox();
@@ -146,6 +147,7 @@ namespace Embedded_Prog_AmicaWEB
             this.PnlMain.Controls.Add(this.ckBADSL);
             this.PnlMain.Controls.Add(this.panel1);
             this.PnlMain.Controls.Add(this.BtnExit);
+            this.PnlMain.Controls.Add(this.BtnProgSpeech);
             this.PnlMain.Controls.Add(this.BtnProgramma);
             this.PnlMain.Controls.Add(this.BtnLeggi);
             this.PnlMain.Controls.Add(this.TxtPortUdpout);
@@ -317,6 +319,14 @@ namespace Embedded_Prog_AmicaWEB
             this.BtnExit.Text = "Esci";
             this.BtnExit.UseVisualStyleBackColor = true;
             this.BtnExit.Click += new System.EventHandler(this.BtnExit_Click);
+            // 
+            // BtnProgSpeech
+            // 
+            this.BtnProgSpeech.Location = new System.Drawing.Point(12, 453);
+            this.BtnProgSpeech.Name = "BtnProgSpeech";
+            this.BtnProgSpeech.Size = new System.Drawing.Size(110, 29);
+            this.BtnProgSpeech.UseVisualStyleBackColor = true;
+            this.BtnProgSpeech.Click += new System.EventHandler(this.BtnProgSpeech_Click);
             // 
             // BtnProgramma
             // 
@@ -623,6 +633,7 @@ namespace Embedded_Prog_AmicaWEB
         private System.Windows.Forms.Label LblHostName;
         private System.Windows.Forms.Label LblTitle;
         private System.Windows.Forms.Button BtnExit;
+        private System.Windows.Forms.Button BtnProgSpeech;
         private System.Windows.Forms.Button BtnProgramma;
         private System.Windows.Forms.Panel panel1;
         private System.Windows.Forms.TextBox TxtCtrlPortTCP;

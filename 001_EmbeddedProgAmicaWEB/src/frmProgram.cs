@@ -4,10 +4,11 @@ using System.IO;
 using System.IO.Ports;
 using System.Windows.Forms;
 using System.Text;
+using ProgJalsavo;
 
 namespace Embedded_Prog_AmicaWEB
 {
-    public partial class frmProgram : Form
+    public partial class frmProgram : Form, IProgrammerForm
     {
         private frmSelect FrmSelect;
         private DataProgramming dp, dp_backup;
@@ -108,6 +109,7 @@ namespace Embedded_Prog_AmicaWEB
             BtnLeggi.Text = GetLabel("BtnLeggi");
             BtnProgramma.Text = GetLabel("BtnProgramma");
             BtnExit.Text = GetLabel("BtnExit");
+            BtnProgSpeech.Text = GetLabel("MnuProgSpeech");
 
             StatusLabelPort.Text = string.Format(" {0} {1}", GetLabel("LblPort"), CommPort.PortName);
             this.ResumeLayout(true);
@@ -363,8 +365,8 @@ namespace Embedded_Prog_AmicaWEB
                     filename += "MessaggiTotali_fra.bin";
                     break;
 
-                case 3: //tedesco
-                    filename += "MessaggiTotali_deu.bin";
+                case 3: //spagnolo
+                    filename += "MessaggiTotali_esp.bin";
                     break;
 
                 case 4: //spagnolo
@@ -524,7 +526,7 @@ namespace Embedded_Prog_AmicaWEB
                     this.Invoke(new DelegateBoolParameter(SetTextVisible), false);
                     return;
      
-                case TYPE_RESULT.Generic:
+                case TYPE_RESULT.PortError:
                     
                     this.Invoke(new DelegateStringParameter(SetText), GetLabel("LblPortErr"));
                     if (e.TypeEvent == TYPE_EVENT.MessageProgramming || e.TypeEvent == TYPE_EVENT.LanguageVerify)
@@ -828,6 +830,17 @@ namespace Embedded_Prog_AmicaWEB
             programmer.Buffer = b;                
             tr = new System.Threading.Thread(programmer.FullProgramming);
             tr.Start();
+        }
+
+        private void BtnProgSpeech_Click(object sender, EventArgs e)
+        {
+            if (tr != null && tr.IsAlive)
+                return;
+
+            bProgramMessage = false;
+            messageForm = new MessageForm(this);
+            messageForm.ShowDialog();
+            messageForm.Dispose();
         }
 
         private void BtnExit_Click(object sender, EventArgs e)

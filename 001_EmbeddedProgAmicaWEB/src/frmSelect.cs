@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using System.IO;
 using System.IO.Ports;
 using Microsoft.Win32;
+using ProgJalsavo;
 
 
 namespace Embedded_Prog_AmicaWEB {

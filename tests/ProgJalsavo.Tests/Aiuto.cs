@@ -29,11 +29,12 @@ namespace ProgJalsavo.Tests
         {
             get
             {
-                string bin = AppDomain.CurrentDomain.BaseDirectory;
-                foreach (string f in new[] { "Lang/GUI/locale_ita.xml", "Lang/GUI/locale_eng.xml" })
+                string bin = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Lang");
+                foreach (string f in Directory.GetFiles(bin, "*.xml", SearchOption.AllDirectories))
                 {
-                    Directory.CreateDirectory(Path.GetDirectoryName(Path.Combine(Application.StartupPath, f)));
-                    File.Copy(Path.Combine(bin, f), Path.Combine(Application.StartupPath, f), true);
+                    string copia = Path.Combine(Application.StartupPath, "Lang", f.Substring(bin.Length + 1));
+                    Directory.CreateDirectory(Path.GetDirectoryName(copia));
+                    File.Copy(f, copia, true);
                 }
                 return Application.StartupPath;
             }
@@ -41,8 +42,19 @@ namespace ProgJalsavo.Tests
 
         public static MainForm Apri(string nome, bool copia = true, Action<Form> dialogo = null)
         {
+            string cartella = Cartella;
             if (copia)
-                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "esempio.ami"), Path.Combine(Cartella, nome + ".ami"), true);
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "esempio.ami"), Path.Combine(cartella, nome + ".ami"), true);
+            Prepara(dialogo);
+            MainForm f = new MainForm(new[] { "Prova", nome, "Test" });
+            f.Show();
+            Application.DoEvents();
+            return f;
+        }
+
+        /// <summary>Clears the recorded texts and starts answering the dialogs.</summary>
+        public static void Prepara(Action<Form> dialogo)
+        {
             Messaggi.Clear();
             Risposta = DialogResult.Yes;
             Dialogo = dialogo;
@@ -53,10 +65,6 @@ namespace ProgJalsavo.Tests
                 timer.Tick += Rispondi;
                 timer.Start();
             }
-            MainForm f = new MainForm(new[] { "Prova", nome, "Test" });
-            f.Show();
-            Application.DoEvents();
-            return f;
         }
 
         static void Rispondi(object sender, EventArgs e)

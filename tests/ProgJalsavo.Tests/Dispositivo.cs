@@ -16,7 +16,7 @@ namespace ProgJalsavo.Tests
         public readonly string Porta;
         Process p;
 
-        public Dispositivo(string porta, string opzioni = "")
+        public Dispositivo(string porta, string opzioni = "", string chiave = @"Software\Jalsavo Programmer")
         {
             Porta = porta;
             string script = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../stubs/dispositivo.py"));
@@ -26,7 +26,7 @@ namespace ProgJalsavo.Tests
             p = Process.Start(psi);
             if (p.StandardOutput.ReadLine() != "pronto")
                 throw new InvalidOperationException("stand-in not started");
-            Registry.CurrentUser.CreateSubKey(@"Software\Jalsavo Programmer").SetValue("Serial Port", porta);
+            Registry.CurrentUser.CreateSubKey(chiave).SetValue("Serial Port", porta);
         }
 
         public void Dispose()
