@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using Microsoft.Win32;
 
@@ -18,7 +19,7 @@ namespace ProgJalsavo.Tests
         public static List<string> Messaggi = new List<string>();
         public static DialogResult Risposta = DialogResult.Yes;
         public static Action<Form> Dialogo;
-        static Timer timer;
+        static System.Windows.Forms.Timer timer;
         const BindingFlags Tutti = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
 
         /// <summary>
@@ -60,7 +61,7 @@ namespace ProgJalsavo.Tests
             Dialogo = dialogo;
             if (timer == null)
             {
-                timer = new Timer();
+                timer = new System.Windows.Forms.Timer();
                 timer.Interval = 50;
                 timer.Tick += Rispondi;
                 timer.Start();
@@ -89,6 +90,49 @@ namespace ProgJalsavo.Tests
         {
             foreach (Form f in Application.OpenForms)
                 yield return f;
+        }
+
+        /// <summary>A folder with Lang/Speech/MessaggiTotali_(lingua).bin, opening with its code.</summary>
+        public static string CartellaVoce(string lingua)
+        {
+            string cartella = Path.Combine(Path.GetTempPath(), "voce" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(cartella, "Lang", "Speech"));
+            byte[] dati = new byte[500];
+            System.Text.Encoding.ASCII.GetBytes(lingua.ToUpper()).CopyTo(dati, 0);
+            File.WriteAllBytes(Path.Combine(cartella, "Lang", "Speech", "MessaggiTotali_" + lingua + ".bin"), dati);
+            return cartella;
+        }
+
+        /// <summary>
+        /// Drives the open MessageForm once its opening check has ended: for each step, programs
+        /// the language at that index, or verifies (-1); then closes it. Each step runs outside
+        /// the timer tick, so that the tick answers the boxes it opens.
+        /// </summary>
+        public static Action<Form> Voce(Form f, params int[] passi)
+        {
+            int passo = 0;
+            bool occupato = false;
+            return d =>
+            {
+                Thread tr = (Thread)Campo(f, "tr");
+                if (occupato || (tr != null && tr.IsAlive) || (bool)Campo(d, "ProgrammingLock"))
+                    return;
+                occupato = true;
+                int ora = passo++;
+                d.BeginInvoke((Action)delegate
+                {
+                    if (ora >= passi.Length)
+                        d.Close();
+                    else if (passi[ora] < 0)
+                        Chiama(d, "ButtonVerifica_Click", null, EventArgs.Empty);
+                    else
+                    {
+                        ((ComboBox)Campo(d, "ComboBoxMessaggi")).SelectedIndex = passi[ora];
+                        Chiama(d, "ButtonProgramma_Click", null, EventArgs.Empty);
+                    }
+                    occupato = false;
+                });
+            };
         }
 
         public static void CancellaRegistro()

@@ -158,35 +158,10 @@ namespace Embedded_Prog_AmicaWEB.Tests
             using (new Dispositivo("/dev/ttyUSB53", "--nome AMICAWEB", Chiave))
             {
                 frmSelect sel = ApriSelect();
-                string cartella = Path.Combine(Path.GetTempPath(), "voce" + Guid.NewGuid().ToString("N"));
-                Directory.CreateDirectory(Path.Combine(cartella, "Lang", "Speech"));
-                byte[] eng = new byte[300];
-                System.Text.Encoding.ASCII.GetBytes("ENG").CopyTo(eng, 0);
-                File.WriteAllBytes(Path.Combine(cartella, "Lang", "Speech", "MessaggiTotali_eng.bin"), eng);
+                string cartella = Aiuto.CartellaVoce("eng");
                 sel.ApplicationStartup = cartella;
                 frmProgram f = ApriProgram(sel);
-                int passo = 0;
-                bool occupato = false;
-                Aiuto.Prepara(d =>
-                {
-                    if (occupato || ((System.Threading.Thread)Aiuto.Campo(f, "tr"))?.IsAlive == true || (bool)Aiuto.Campo(d, "ProgrammingLock"))
-                        return;
-                    occupato = true;
-                    int ora = passo++;
-                    d.BeginInvoke((Action)delegate
-                    {
-                        if (ora == 0)
-                        {
-                            ((ComboBox)Aiuto.Campo(d, "ComboBoxMessaggi")).SelectedIndex = 1;
-                            Aiuto.Chiama(d, "ButtonProgramma_Click", null, EventArgs.Empty);
-                        }
-                        else if (ora == 1)
-                            Aiuto.Chiama(d, "ButtonVerifica_Click", null, EventArgs.Empty);
-                        else
-                            d.Close();
-                        occupato = false;
-                    });
-                });
+                Aiuto.Dialogo = Aiuto.Voce(f, 1, -1);
                 Aiuto.Chiama(f, "BtnProgSpeech_Click", null, EventArgs.Empty);
                 Assert.Equal(new[] {
                     "Lingua dei messaggi non riconosciuta.", "Programmare i messaggi vocali nella lingua scelta?",

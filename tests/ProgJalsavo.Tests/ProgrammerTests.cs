@@ -122,38 +122,10 @@ namespace ProgJalsavo.Tests
             Registry.CurrentUser.CreateSubKey(@"Software\Jalsavo Programmer").SetValue("MaintenanceEnable", "1");
             using (new Dispositivo("/dev/ttyUSB43"))
             {
-                string cartella = Path.Combine(Path.GetTempPath(), "voce" + Guid.NewGuid().ToString("N"));
-                Directory.CreateDirectory(Path.Combine(cartella, "Lang", "Speech"));
-                byte[] esp = new byte[700];
-                System.Text.Encoding.ASCII.GetBytes("ESP").CopyTo(esp, 0);
-                File.WriteAllBytes(Path.Combine(cartella, "Lang", "Speech", "MessaggiTotali_esp.bin"), esp);
-
-                int passo = 0;
-                bool occupato = false;
-                MainForm f = null;
-                f = Aiuto.Apri("voce", true, d =>
-                {
-                    if (occupato || ((System.Threading.Thread)Aiuto.Campo(f, "tr"))?.IsAlive == true || (bool)Aiuto.Campo(d, "ProgrammingLock"))
-                        return;
-                    occupato = true;
-                    ComboBox lingua = (ComboBox)Aiuto.Campo(d, "ComboBoxMessaggi");
-                    int ora = passo++;
-                    // Run outside the timer tick, so that the tick answers the boxes it opens.
-                    d.BeginInvoke((Action)delegate
-                    {
-                        if (ora == 0 || ora == 2)
-                        {
-                            // Spanish, then French (whose file is missing).
-                            lingua.SelectedIndex = ora == 0 ? 3 : 2;
-                            Aiuto.Chiama(d, "ButtonProgramma_Click", null, EventArgs.Empty);
-                        }
-                        else if (ora == 1)
-                            Aiuto.Chiama(d, "ButtonVerifica_Click", null, EventArgs.Empty);
-                        else
-                            d.Close();
-                        occupato = false;
-                    });
-                });
+                string cartella = Aiuto.CartellaVoce("esp");
+                MainForm f = Aiuto.Apri("voce");
+                // Spanish, verify, then French (whose file is missing).
+                Aiuto.Dialogo = Aiuto.Voce(f, 3, -1, 2);
                 Assert.True(((ToolStripItem)Aiuto.Campo(f, "MnuProgramSpeech")).Available);
                 f.ApplicationStartup = cartella;
                 Aiuto.Chiama(f, "MnuProgramSpeech_Click", null, EventArgs.Empty);
