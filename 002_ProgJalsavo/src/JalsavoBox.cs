@@ -875,8 +875,7 @@ namespace ProgJalsavo {
 			// wall pen width.
 			GraphicsPath path = new GraphicsPath();
 			path.AddLine(x1, y1, x2, y2);
-			path.Widen(new Pen(Color.White, (float)(_ZoomSetting * 3)));
-			if (path.IsVisible(point)) {
+			if (path.IsOutlineVisible(point, new Pen(Color.White, (float)(_ZoomSetting * 3)))) {
 				path.Dispose();
 				return true;
 			}
@@ -1088,8 +1087,7 @@ namespace ProgJalsavo {
 					// Line end handles are short diagonals widened to 5 cells around each
 					// endpoint: 1 for the first point, 2 for the second.
 					path.AddLine((x1 - _ZoomSetting), (y1 - _ZoomSetting), (x1 + _ZoomSetting), (y1 + _ZoomSetting));
-					path.Widen(new Pen(Color.White, (float)(_ZoomSetting * 5)));
-					if (path.IsVisible(point)) {
+					if (path.IsOutlineVisible(point, new Pen(Color.White, (float)(_ZoomSetting * 5)))) {
 						path.Dispose();
 						return 1;
 					}
@@ -1098,8 +1096,7 @@ namespace ProgJalsavo {
 					y2 = (int)objs[iobj].DrawPoint2.Y;
 					path = new GraphicsPath();
 					path.AddLine((x2 - _ZoomSetting), (y2 - _ZoomSetting), (x2 + _ZoomSetting), (y2 + _ZoomSetting));
-					path.Widen(new Pen(Color.White, (float)(_ZoomSetting * 5)));
-					if (path.IsVisible(point)) {
+					if (path.IsOutlineVisible(point, new Pen(Color.White, (float)(_ZoomSetting * 5)))) {
 						path.Dispose();
 						return 2;
 					}

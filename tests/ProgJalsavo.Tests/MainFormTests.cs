@@ -91,6 +91,16 @@ namespace ProgJalsavo.Tests
             Aiuto.Chiama(f, "PnlJalsavo_MouseMove", p, su);
             Aiuto.Chiama(f, "PnlJalsavo_MouseUp", p, su);
             Assert.Equal(new short[] { 160, 90 }, new[] { dp[0, 0][8].obj.X1, dp[0, 0][8].obj.Y1 });
+
+            // The middle wall (entry 4) resized by dragging its lower end from (110,150) to (110,165).
+            Aiuto.Clic(f, 110, 80);
+            Assert.Equal(4, p.objSel);
+            giu = new MouseEventArgs(MouseButtons.Left, 1, (int)(110 * p.ZoomSetting), (int)(150 * p.ZoomSetting), 0);
+            Aiuto.Chiama(f, "PnlJalsavo_MouseDown", p, giu);
+            su = new MouseEventArgs(MouseButtons.Left, 1, (int)(110 * p.ZoomSetting), (int)(165 * p.ZoomSetting), 0);
+            Aiuto.Chiama(f, "PnlJalsavo_MouseMove", p, su);
+            Aiuto.Chiama(f, "PnlJalsavo_MouseUp", p, su);
+            Assert.Equal(new short[] { 110, 20, 110, 165 }, new[] { dp[0, 0][4].obj.X1, dp[0, 0][4].obj.Y1, dp[0, 0][4].obj.X2, dp[0, 0][4].obj.Y2 });
             f.Dispose();
         }
 
