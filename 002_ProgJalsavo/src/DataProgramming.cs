@@ -124,10 +124,16 @@ namespace ProgJalsavo
             o.obj.Y1 = (short)p1.Y;
             o.obj.X2 = (short)p2.X;
             o.obj.Y2 = (short)p2.Y;
-            ObjPiantina[] list = objsp[layer][map] ?? new ObjPiantina[0];
+            Accoda(objsp, layer, map, o);
+        }
+
+        /// <summary>Appends o to layer, map of maps (a null map becomes a one-entry array).</summary>
+        private static void Accoda(ObjPiantina[][][] maps, int layer, int map, ObjPiantina o)
+        {
+            ObjPiantina[] list = maps[layer][map] ?? new ObjPiantina[0];
             Array.Resize(ref list, list.Length + 1);
             list[list.Length - 1] = o;
-            objsp[layer][map] = list;
+            maps[layer][map] = list;
         }
 
         public void DeleteObjs(int map, int layer, int index)
@@ -243,10 +249,7 @@ namespace ProgJalsavo
                         }
                         if (p > end)
                             return false;
-                        ObjPiantina[] list = maps[layer][m] ?? new ObjPiantina[0];
-                        Array.Resize(ref list, list.Length + 1);
-                        list[list.Length - 1] = o;
-                        maps[layer][m] = list;
+                        Accoda(maps, layer, m, o);
                     }
                 }
             }
