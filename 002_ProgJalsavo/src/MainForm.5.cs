@@ -523,7 +523,7 @@ namespace ProgJalsavo
                 int item = checkedListBox1.SelectedIndex;
                 if (checkedListBox1.CheckedItems.Count > 1)
                 {
-                    foreach (int i in checkedListBox1.CheckedIndices)
+                    foreach (int i in new System.Collections.ArrayList(checkedListBox1.CheckedIndices))
                     {
                         if (i != item) checkedListBox1.SetItemChecked(i, false);
                     }

@@ -68,6 +68,8 @@ namespace ProgJalsavo
 		public MainForm(string[] args)
         {
             InitializeComponent();
+            // Mono leaves the hosted TextBox at its own size: give it the designer's.
+            ToolTextBoxStripMap.TextBox.MinimumSize = ToolTextBoxStripMap.Size;
  
             // Only a three-argument launch names a programming file: args[1] is the .ami base
             // name. Folders are tried in this order: startup folder, local user app data, roaming

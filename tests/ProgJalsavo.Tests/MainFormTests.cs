@@ -113,8 +113,10 @@ namespace ProgJalsavo.Tests
             CheckedListBox lista = (CheckedListBox)Aiuto.Campo(f, "checkedListBox1");
             Assert.True(((Panel)Aiuto.Campo(f, "PnlCheckedListBox1")).Visible);
             Assert.Equal("Z02 : Cucina", lista.Items[2]);
-            lista.SetItemChecked(0, false);
+            // As a click does: the entry is checked while "none" still is, and selected.
             lista.SetItemChecked(2, true);
+            lista.SelectedIndex = 2;
+            Assert.Equal(new[] { 2 }, System.Linq.Enumerable.Cast<int>(lista.CheckedIndices));
             Aiuto.Chiama(f, "btOKcheckedListBox1_Click", null, EventArgs.Empty);
             Assert.Equal(2, Aiuto.Dp(f)[0, 0][5].obj.Zone);
             Assert.Contains("Cucina", ((ToolStripItem)Aiuto.Campo(f, "StatusLabelSeparator")).Text);
@@ -122,8 +124,8 @@ namespace ProgJalsavo.Tests
             // A command, through the same picker.
             Aiuto.Chiama(f, "Comando_Click", null, EventArgs.Empty);
             Assert.Equal("F02: Tapparelle", lista.Items[2]);
-            lista.SetItemChecked(0, false);
             lista.SetItemChecked(2, true);
+            lista.SelectedIndex = 2;
             Aiuto.Chiama(f, "btOKcheckedListBox1_Click", null, EventArgs.Empty);
             Assert.Equal(2, Aiuto.Dp(f)[0, 0][5].obj.Command);
             f.Dispose();
