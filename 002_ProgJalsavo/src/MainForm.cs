@@ -68,7 +68,7 @@ namespace ProgJalsavo
 		public MainForm(string[] args)
         {
             InitializeComponent();
-            // Mono leaves the hosted TextBox at its own size: give it the designer's.
+            // Mono lays the map-name box out at its hosted TextBox's size: keep that at the designer's.
             ToolTextBoxStripMap.TextBox.MinimumSize = ToolTextBoxStripMap.Size;
  
             // Only a three-argument launch names a programming file: args[1] is the .ami base
