@@ -170,7 +170,7 @@ namespace Embedded_Prog_AmicaWEB
                 {
                     try
                     {
-                        res += uint.Parse(iplist[x]) << (x * 8);
+                        res += (uint)byte.Parse(iplist[x]) << (x * 8);
                     }
                     catch
                     {
@@ -506,8 +506,11 @@ namespace Embedded_Prog_AmicaWEB
             switch (e.TypeResult)
             {
                 case TYPE_RESULT.DeviceError:
-                    StatusLabelDevice.Text = "";
-                    StatusLabelDevice.Visible = false;
+                    this.Invoke(new DelegateVoidParameter(delegate
+                    {
+                        StatusLabelDevice.Text = "";
+                        StatusLabelDevice.Visible = false;
+                    }));
                     MessageBox.Show(GetLabel("MsgWarnDevice"), GetLabel("MsgWarning"));
 
                     // For spoken-message work the message form is told to cancel, so it does not

@@ -169,7 +169,7 @@ namespace Embedded_Prog_AmicaWEB {
 				ViewProgramErr = true;
 			}
 			else {
-				ViewProgramErr = true;
+				ViewProgramErr = (strValue == null);
 				if(strValue == null) {
 					oRegistryKey.SetValue(ViewParam,"1");
 				}
@@ -280,6 +280,7 @@ namespace Embedded_Prog_AmicaWEB {
 				iBufferTx = int.Parse(strValue);
 			}
 			catch(Exception) {iBufferTx = 64;}
+			oRegistryKey.Close();
 			//
 			// Gestione impostazioni lingua e formato
 			//
@@ -369,76 +370,80 @@ namespace Embedded_Prog_AmicaWEB {
 			}
 			// Create a new instance of the XmlReader class.
 			XmlTextReader xmltxtr = new XmlTextReader(strLanguage);
-			// With no resolver, external DTDs and entities in the language file are not fetched.
-			xmltxtr.XmlResolver = null;
-			//
-			// Parse the file and read each node.
-			// no gestione degli spazi
-			//
-			xmltxtr.WhitespaceHandling = WhitespaceHandling.None;
-			xmltxtr.MoveToContent();
-			// The root element must be "Gui"; otherwise ReadStartElement throws XmlException, and
-			// it is not caught here.
-			xmltxtr.ReadStartElement("Gui");
-			while(xmltxtr.EOF == false) {
-				if (xmltxtr.IsStartElement()) {
-					switch(xmltxtr.Name) {
-						//
-						// Store LabelCollection in Profile
-						//
-						case "Labels":
-							{
-								XmlReader ReadSub = xmltxtr.ReadSubtree();
-								LoadLabelsText(ReadSub);
-								ReadSub.Close();
-							}
-							// After the subtree reader is closed, the main reader sits on the
-							// section's end tag, which this call consumes.
-							xmltxtr.ReadEndElement();
-							break;
-						//
-						// Store Messages in Profile
-						//
-						case "Messages":
-							{
-								XmlReader ReadSub = xmltxtr.ReadSubtree();
-								LoadMessagesString("Messages",ReadSub);
-								ReadSub.Close();
-							}
-							xmltxtr.ReadEndElement();
-							break;
-						case "ProgMessages":
-							{
-								XmlReader ReadSub = xmltxtr.ReadSubtree();
-								LoadMessagesString("ProgMessages",ReadSub);
-								ReadSub.Close();
-							}
-							xmltxtr.ReadEndElement();
-							break;
-						case "Tooltips":
-							{
-								XmlReader ReadSub = xmltxtr.ReadSubtree();
-								LoadMessagesString("Tooltips",ReadSub);
-								ReadSub.Close();
-							}
-							xmltxtr.ReadEndElement();
-							break;
-						default:
+			try {
+				// With no resolver, external DTDs and entities in the language file are not fetched.
+				xmltxtr.XmlResolver = null;
+				//
+				// Parse the file and read each node.
+				// no gestione degli spazi
+				//
+				xmltxtr.WhitespaceHandling = WhitespaceHandling.None;
+				xmltxtr.MoveToContent();
+				// The root element must be "Gui"; otherwise ReadStartElement throws XmlException, and
+				// it is not caught here.
+				xmltxtr.ReadStartElement("Gui");
+				while(xmltxtr.EOF == false) {
+					if (xmltxtr.IsStartElement()) {
+						switch(xmltxtr.Name) {
 							//
-							// Elemento non gestito
+							// Store LabelCollection in Profile
 							//
-							xmltxtr.ReadEndElement();
-							break;
-					} // switch
-				} else {
-					// Moves past non-element nodes so the loop keeps advancing.
-					xmltxtr.Read();
+							case "Labels":
+								{
+									XmlReader ReadSub = xmltxtr.ReadSubtree();
+									LoadLabelsText(ReadSub);
+									ReadSub.Close();
+								}
+								// After the subtree reader is closed, the main reader sits on the
+								// section's end tag, which this call consumes.
+								xmltxtr.ReadEndElement();
+								break;
+							//
+							// Store Messages in Profile
+							//
+							case "Messages":
+								{
+									XmlReader ReadSub = xmltxtr.ReadSubtree();
+									LoadMessagesString("Messages",ReadSub);
+									ReadSub.Close();
+								}
+								xmltxtr.ReadEndElement();
+								break;
+							case "ProgMessages":
+								{
+									XmlReader ReadSub = xmltxtr.ReadSubtree();
+									LoadMessagesString("ProgMessages",ReadSub);
+									ReadSub.Close();
+								}
+								xmltxtr.ReadEndElement();
+								break;
+							case "Tooltips":
+								{
+									XmlReader ReadSub = xmltxtr.ReadSubtree();
+									LoadMessagesString("Tooltips",ReadSub);
+									ReadSub.Close();
+								}
+								xmltxtr.ReadEndElement();
+								break;
+							default:
+								//
+								// Elemento non gestito
+								//
+								xmltxtr.Skip();
+								break;
+						} // switch
+					} else {
+						// Moves past non-element nodes so the loop keeps advancing.
+						xmltxtr.Read();
+					}
 				}
 			}
-			//
-			// IMPORTANT: always close the reader when you're finished.
-			//
-			xmltxtr.Close();
+			finally {
+				//
+				// IMPORTANT: always close the reader when you're finished.
+				//
+				xmltxtr.Close();
+			}
 		}
 		/// <summary>
 		/// Avvia la programmazione

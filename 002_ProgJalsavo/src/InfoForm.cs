@@ -35,7 +35,6 @@ namespace ProgJalsavo {
 			// Font.Size is in points and stands in for the text height in pixels.
 			LabelVersionL.Top = (GroupVersion.ClientSize.Height - (int)LabelVersionL.Font.Size) / 2;
 			LabelVersion.Top = (GroupVersion.ClientSize.Height - (int)LabelVersion.Font.Size) / 2;
-			LabelVersion.Left = LabelVersionL.Left + LabelVersionL.Width;
 			GroupVersion.ResumeLayout(true);
 			
 			// Informazioni azienda
@@ -55,6 +54,7 @@ namespace ProgJalsavo {
 			// Versione
 			LabelVersionL.Text = this.MainForm.GetLabel("LblVersionL");
 			LabelVersion.Text  = this.MainForm.FileVersion;
+			LabelVersion.Left = LabelVersionL.Left + LabelVersionL.Width;
 			
 			// Immagine
 			Bitmap Immagine = ProgJalsavo.Properties.Resources.LogoDalvidor;
@@ -103,6 +103,9 @@ namespace ProgJalsavo {
 				if (components != null) {
 					components.Dispose();
 				}
+				// The two logos are made anew at each load.
+				if (PictureLogo.Image != null) PictureLogo.Image.Dispose();
+				if (PictureSymplyaCAD.Image != null) PictureSymplyaCAD.Image.Dispose();
 			}
 			base.Dispose(disposing);
 		}

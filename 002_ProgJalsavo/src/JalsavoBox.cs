@@ -191,12 +191,14 @@ namespace ProgJalsavo {
 				// solid fill.
 				if (_ZoomSetting >= 3) {
 
+					Pen pGrid = new Pen(Color.FromArgb(113, 171, 210), 1.0f);
 					for (float i = _ZoomSetting; i < Width; i += _ZoomSetting) {
-						G.DrawLine(new Pen(Color.FromArgb(113, 171, 210), 1.0f), (float)i, (float)0, (float)i, (float)Height);
+						G.DrawLine(pGrid, (float)i, (float)0, (float)i, (float)Height);
 					}
 					for (float i = _ZoomSetting; i < Height; i += _ZoomSetting) {
-						G.DrawLine(new Pen(Color.FromArgb(113, 171, 210), 1.0f), (float)0, (float)i, (float)Width, (float)i);
+						G.DrawLine(pGrid, (float)0, (float)i, (float)Width, (float)i);
 					}
+					pGrid.Dispose();
 				}
 
 				if ((objs != null) || (areas != null)) {
@@ -758,6 +760,8 @@ namespace ProgJalsavo {
 								default:
 									break;
 							}
+							pObj.Dispose();
+							bObj.Dispose();
 						}
 						if ((_drawObj == 0) && (_areaSel == -1)) {
 							iZA = (byte)(iZA - 1);
@@ -765,6 +769,7 @@ namespace ProgJalsavo {
 							iZA = (byte)(iZA + 1);
 						}
 					}
+					f.Dispose();
 				}
 			} catch (Exception) {
 			}
@@ -807,6 +812,7 @@ namespace ProgJalsavo {
 			pTmp.Color = Color.FromArgb(160, pObj.Color.R, pObj.Color.G, pObj.Color.B);
 			G.DrawRectangle(pTmp, point1.X, point1.Y, intX, intY);
 			G.FillRectangle(AreaSensCol, point1.X, point1.Y, intX, intY);
+			AreaSensCol.Dispose();
 			// Returns the normalised top-left corner, which the caller uses as the label position.
 			return point1;
 		}
@@ -1106,9 +1112,9 @@ namespace ProgJalsavo {
 						if ((objs[iobj].Rotation & 2) > 0) {
 							// The door handle is a 3-cell strip at the free end of the leaf. Its
 							// top 5 cells return 1, the middle returns 2 and the rest returns 3.
-							xp1 = (int)objs[iobj].DrawPoint1.X - (int)(_ZoomSetting * 3);
+							xp1 = (int)objs[iobj].DrawPoint1.X - (int)(_ZoomSetting * 20);
 							yp1 = (int)objs[iobj].DrawPoint1.Y;
-							xp2 = (int)objs[iobj].DrawPoint1.X;
+							xp2 = (int)objs[iobj].DrawPoint1.X - (int)(_ZoomSetting * 17);
 							yp2 = (int)objs[iobj].DrawPoint1.Y + (int)(_ZoomSetting * 20);
 						} else {
 							xp1 = (int)objs[iobj].DrawPoint1.X + (int)(_ZoomSetting * 17);

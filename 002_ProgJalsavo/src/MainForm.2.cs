@@ -221,8 +221,11 @@ namespace ProgJalsavo
             }
             else if (e.TypeResult == TYPE_RESULT.DeviceError)
             {
-                StatusLabelDevice.Text = "";
-                StatusLabelDevice.Visible = false;
+                this.Invoke(new DelegateVoidParameter(delegate
+                {
+                    StatusLabelDevice.Text = "";
+                    StatusLabelDevice.Visible = false;
+                }));
 
                 MessageBox.Show(GetLabel("MsgWarnDevice"), GetLabel("MsgWarning"));
 
@@ -548,15 +551,23 @@ namespace ProgJalsavo
 			}
 		}
 
+        Cursor crossCursor;
+
         private void drawDefaultCursor()
         {
             if (idObj != TIPO_DISEGNO.Nessuno)
             {
                 try
                 {
-                    // The custom cross cursor is built from a resource image. If that fails, the
-                    // built-in cross is used instead.
-                    PnlJalsavo.Cursor = new Cursor(ProgJalsavo.Properties.Resources.crosspiu.GetHicon());
+                    // The custom cross cursor is built once from a resource image. If that fails,
+                    // the built-in cross is used instead.
+                    if (crossCursor == null)
+                    {
+                        Bitmap croce = ProgJalsavo.Properties.Resources.crosspiu;
+                        crossCursor = new Cursor(croce.GetHicon());
+                        croce.Dispose();
+                    }
+                    PnlJalsavo.Cursor = crossCursor;
                 }
                 catch
                 {

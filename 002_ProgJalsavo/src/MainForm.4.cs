@@ -234,11 +234,11 @@ namespace ProgJalsavo
                                                         arrb2[k] = riga.Substring(15, 12).Trim();
                                                         if (arrb2[k].Length <= 0)
                                                         {
-                                                            // Default names: zero-based slots 0 to 10 get the
+                                                            // Default names: zero-based slots 0 to 9 get the
                                                             // CommVoice label, and later slots get the Command
-                                                            // label renumbered from 1. Example: k = 10 gives
-                                                            // CommVoice 11; k = 11 gives Command 2.
-                                                            if (k <= 10)
+                                                            // label renumbered from 1. Example: k = 9 gives
+                                                            // CommVoice 10; k = 10 gives Command 1.
+                                                            if (k < 10)
                                                             {
                                                                 arrb2[k] = String.Format("{0} {1}", GetLabel("CommVoice"), k + 1);
                                                             }
@@ -734,21 +734,20 @@ namespace ProgJalsavo
                                                             catch
                                                             {
                                                             }
+                                                        }
 
-                                                            // Unlike the other sections, end of file here keeps
-                                                            // what was read.
-                                                            riga = fs.ReadLine();
-                                                            if (riga == null)
-                                                            {
-                                                                wait = true;
-                                                                break;
-                                                            }
-                                                            if (riga.Substring(0, 1) == ";")
-                                                            {
-                                                                wait = true;
-                                                                break;
-                                                            }
-
+                                                        // Unlike the other sections, end of file here keeps
+                                                        // what was read.
+                                                        riga = fs.ReadLine();
+                                                        if (riga == null)
+                                                        {
+                                                            wait = true;
+                                                            break;
+                                                        }
+                                                        if (riga.Substring(0, 1) == ";")
+                                                        {
+                                                            wait = true;
+                                                            break;
                                                         }
                                                     }
                                                 }
@@ -1004,12 +1003,13 @@ namespace ProgJalsavo
                                         }
 
                                         // The old records of the section are skipped up to the
-                                        // next comment line, which is kept.
+                                        // next comment line, which is kept and arms wait.
                                         while ((temp = fs.ReadLine()) != null)
                                         {
                                             if (temp.Substring(0, 1) == ";")
                                             {
                                                 riga += string.Format("{0}{1}", temp, "\r\n");
+                                                wait = true;
                                                 break;
                                             }
                                         }
@@ -1037,15 +1037,24 @@ namespace ProgJalsavo
                         {
                             try
                             {
-                                // Reading has finished and the reader is closed before the file is
-                                // deleted and recreated.
+                                // Reading has finished and the reader is closed. The new file is
+                                // written beside the old one, which is replaced only once the
+                                // writing has succeeded.
+                                string nuovo = file_prog + ".tmp";
+                                StreamWriter fw = new StreamWriter(nuovo, false, Encoding.GetEncoding("iso-8859-1"));
+                                try
+                                {
+                                    fw.Write(riga);
+                                    fw.Flush();
+                                }
+                                finally
+                                {
+                                    fw.Close();
+                                }
                                 File.Delete(file_prog);
-                                StreamWriter fw = new StreamWriter(file_prog, false, Encoding.GetEncoding("iso-8859-1"));
-                                fw.Write(riga);
-                                fw.Flush();
-                                fw.Close();
+                                File.Move(nuovo, file_prog);
                             }
-                            catch (Exception) { }
+                            catch (Exception e) { msglog(e); }
                         }
                     }
                     catch (Exception e)

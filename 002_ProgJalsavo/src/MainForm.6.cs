@@ -217,7 +217,10 @@ namespace ProgJalsavo
 					
 					string Key = "Serial Port";
 					registryKey.SetValue(Key, m_PortaSeriale);
+					registryKey.Close();
 				}
+			} else {
+				settingsForm.Dispose();
 			}
 		}
 		
@@ -352,6 +355,10 @@ namespace ProgJalsavo
 				scrForm = new ScrForm(this, m_PortaSeriale);
 
 				scrForm.ShowDialog();
+				// A form that hid itself for a transfer is still in use: it is shown again when
+				// the transfer ends, and closing it then disposes it.
+				if (!scrForm.Visible && scrForm != this.scrForm)
+					scrForm.Dispose();
 			}
 		}
 		

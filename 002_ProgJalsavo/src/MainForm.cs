@@ -200,13 +200,12 @@ namespace ProgJalsavo
                 #region Routine init visual program error
                 string RegKeyName = "ViewProgramErr";
                 string RegKeyValue = (string)masterKey.GetValue(RegKeyName);
-                // Errors are shown whatever the stored value is. A missing value is only seeded as
-                // "1".
+                // Errors are shown when the stored value is "1". A missing value is seeded as "1".
                 if (RegKeyValue == "1")
                     ViewProgramErr = true;
                 else
                 {
-                    ViewProgramErr = true;
+                    ViewProgramErr = (RegKeyValue == null);
                     if (RegKeyValue == null)
                         masterKey.SetValue(RegKeyName, "1");
                 }
@@ -556,89 +555,95 @@ namespace ProgJalsavo
  
             // lettura parametri
             XmlTextReader xmlr = new XmlTextReader(GuiXml);
-            // No external resources such as DTDs are resolved while reading the file.
-            xmlr.XmlResolver = null;
-            xmlr.WhitespaceHandling = WhitespaceHandling.None; //ignora gli a capo prima dell'inizio degli elementi
-            xmlr.MoveToContent();
-            // The root must be "Gui"; otherwise XmlException propagates to the caller.
-            xmlr.ReadStartElement("Gui");
-            while (!xmlr.EOF)
-                if (xmlr.IsStartElement())
-                    switch (xmlr.Name)
-                    {
-                        case "Menus":
-                            // Each known section is read through a subtree reader. Closing it
-                            // leaves this reader at the section's end tag, which ReadEndElement
-                            // then consumes.
-                            XmlReader menusT = xmlr.ReadSubtree();
-                            LoadMenusText(menusT);
-                            menusT.Close();
-                            xmlr.ReadEndElement();
-                            break;
+            try
+            {
+                // No external resources such as DTDs are resolved while reading the file.
+                xmlr.XmlResolver = null;
+                xmlr.WhitespaceHandling = WhitespaceHandling.None; //ignora gli a capo prima dell'inizio degli elementi
+                xmlr.MoveToContent();
+                // The root must be "Gui"; otherwise XmlException propagates to the caller.
+                xmlr.ReadStartElement("Gui");
+                while (!xmlr.EOF)
+                    if (xmlr.IsStartElement())
+                        switch (xmlr.Name)
+                        {
+                            case "Menus":
+                                // Each known section is read through a subtree reader. Closing it
+                                // leaves this reader at the section's end tag, which ReadEndElement
+                                // then consumes.
+                                XmlReader menusT = xmlr.ReadSubtree();
+                                LoadMenusText(menusT);
+                                menusT.Close();
+                                xmlr.ReadEndElement();
+                                break;
 
-                        case "StripOggetti":
-                            XmlReader StripOggetti = xmlr.ReadSubtree();
-                            LoadStripOggetti(StripOggetti);
-                            StripOggetti.Close();
-                            xmlr.ReadEndElement();
-                            break;
+                            case "StripOggetti":
+                                XmlReader StripOggetti = xmlr.ReadSubtree();
+                                LoadStripOggetti(StripOggetti);
+                                StripOggetti.Close();
+                                xmlr.ReadEndElement();
+                                break;
 
-                        case "ToolBarStripMapArea":
-                            XmlReader StripMapArea = xmlr.ReadSubtree();
-                            LoadStripMap(StripMapArea);
-                            StripMapArea.Close();
-                            xmlr.ReadEndElement();
-                            break;
+                            case "ToolBarStripMapArea":
+                                XmlReader StripMapArea = xmlr.ReadSubtree();
+                                LoadStripMap(StripMapArea);
+                                StripMapArea.Close();
+                                xmlr.ReadEndElement();
+                                break;
 
-                        case "PnlCheckedListBox1":
-                            XmlReader CheckedListBox1 = xmlr.ReadSubtree();
-                            LoadCheckedListBox1(CheckedListBox1);
-                            CheckedListBox1.Close();
-                            xmlr.ReadEndElement();
-                            break;
+                            case "PnlCheckedListBox1":
+                                XmlReader CheckedListBox1 = xmlr.ReadSubtree();
+                                LoadCheckedListBox1(CheckedListBox1);
+                                CheckedListBox1.Close();
+                                xmlr.ReadEndElement();
+                                break;
                             
-                        case "Labels":
-                            XmlReader labels = xmlr.ReadSubtree();
-                            LoadLabelsText(labels);
-                            labels.Close();
-                            xmlr.ReadEndElement();
-                            break;
+                            case "Labels":
+                                XmlReader labels = xmlr.ReadSubtree();
+                                LoadLabelsText(labels);
+                                labels.Close();
+                                xmlr.ReadEndElement();
+                                break;
   
-                        case "Messages":
-                            XmlReader stringsM = xmlr.ReadSubtree();
-                            LoadMessagesString("Messages", stringsM);
-                            stringsM.Close();
-                            xmlr.ReadEndElement();
-                            break;
+                            case "Messages":
+                                XmlReader stringsM = xmlr.ReadSubtree();
+                                LoadMessagesString("Messages", stringsM);
+                                stringsM.Close();
+                                xmlr.ReadEndElement();
+                                break;
 
-                        case "ProgMessages":
-                            XmlReader stringsPM = xmlr.ReadSubtree();
-                            LoadMessagesString("ProgMessages", stringsPM);
-                            stringsPM.Close();
-                            xmlr.ReadEndElement();
-                            break;
+                            case "ProgMessages":
+                                XmlReader stringsPM = xmlr.ReadSubtree();
+                                LoadMessagesString("ProgMessages", stringsPM);
+                                stringsPM.Close();
+                                xmlr.ReadEndElement();
+                                break;
 
-                        case "Tooltips":
-                            XmlReader tooltips = xmlr.ReadSubtree();
-                            LoadMessagesString("Tooltips", tooltips);
-                            tooltips.Close();
-                            xmlr.ReadEndElement();
-                            break;
+                            case "Tooltips":
+                                XmlReader tooltips = xmlr.ReadSubtree();
+                                LoadMessagesString("Tooltips", tooltips);
+                                tooltips.Close();
+                                xmlr.ReadEndElement();
+                                break;
 
-                        case "DefaultName":
-                            XmlReader defaultname = xmlr.ReadSubtree();
-                            LoadMessagesString("DefaultName", defaultname);
-                            defaultname.Close();
-                            xmlr.ReadEndElement();
-                            break;
+                            case "DefaultName":
+                                XmlReader defaultname = xmlr.ReadSubtree();
+                                LoadMessagesString("DefaultName", defaultname);
+                                defaultname.Close();
+                                xmlr.ReadEndElement();
+                                break;
 
-                        default:
-                            xmlr.ReadEndElement();
-                            break;
-                    }
-                else
-                    xmlr.Read();
-            xmlr.Close();
+                            default:
+                                xmlr.Skip();
+                                break;
+                        }
+                    else
+                        xmlr.Read();
+            }
+            finally
+            {
+                xmlr.Close();
+            }
         }
 
         private void LoadStripOggetti(XmlReader xmlr)
@@ -1030,6 +1035,7 @@ namespace ProgJalsavo
             {
                 InfoForm f = new InfoForm(this);
                 f.ShowDialog();
+                f.Dispose();
             }
  
         }

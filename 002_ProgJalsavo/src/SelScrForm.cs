@@ -45,6 +45,15 @@ namespace ProgJalsavo
             {
                 components.Dispose();
             } 
+            // The thumbnails are made anew at each load.
+            if (disposing)
+            {
+                foreach (Control ctr in Controls)
+                {
+                    if (ctr is CheckBox && ((CheckBox)ctr).Image != null)
+                        ((CheckBox)ctr).Image.Dispose();
+                }
+            }
             base.Dispose(disposing);
         }
 

@@ -17,6 +17,7 @@ namespace ProgJalsavo.Tests
     public static class Aiuto
     {
         public static List<string> Messaggi = new List<string>();
+        public static List<string> Titoli = new List<string>();
         public static DialogResult Risposta = DialogResult.Yes;
         public static Action<Form> Dialogo;
         static System.Windows.Forms.Timer timer;
@@ -57,6 +58,7 @@ namespace ProgJalsavo.Tests
         public static void Prepara(Action<Form> dialogo)
         {
             Messaggi.Clear();
+            Titoli.Clear();
             Risposta = DialogResult.Yes;
             Dialogo = dialogo;
             if (timer == null)
@@ -82,6 +84,7 @@ namespace ProgJalsavo.Tests
                     continue;
                 }
                 Messaggi.Add((string)testo.GetValue(f));
+                Titoli.Add(f.Text);
                 f.DialogResult = Risposta;
             }
         }
@@ -133,6 +136,22 @@ namespace ProgJalsavo.Tests
                     occupato = false;
                 });
             };
+        }
+
+        /// <summary>Runs azione with an unknown section at the top of a language file under Lang.</summary>
+        public static void SezioneIgnota(string file, Action azione)
+        {
+            string bin = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Lang", file);
+            string testo = File.ReadAllText(bin);
+            File.WriteAllText(bin, testo.Replace("<Gui>", "<Gui>\n  <Altro>\n    <Voce>x</Voce>\n  </Altro>"));
+            try
+            {
+                azione();
+            }
+            finally
+            {
+                File.WriteAllText(bin, testo);
+            }
         }
 
         public static void CancellaRegistro()

@@ -1,8 +1,10 @@
 using System;
 using System.IO;
+using System.Threading;
 using System.Linq;
 using System.Windows.Forms;
 using Microsoft.Win32;
+using ProgJalsavo;
 using ProgJalsavo.Tests;
 using Xunit;
 
@@ -50,6 +52,14 @@ namespace Embedded_Prog_AmicaWEB.Tests
                 Assert.Equal("Programma il dispositivo", Testo(f, "cmdProgDevice"));
                 Assert.Contains("/dev/ttyUSB50", ((ComboBox)Aiuto.Campo(f, "ComboBoxPort")).Items.Cast<string>());
                 f.Dispose();
+                // A section the program does not know is skipped.
+                Aiuto.SezioneIgnota("GUI/AmicaWEB/locale_ita.xml", () =>
+                {
+                    f = ApriSelect();
+                    Assert.Equal("Programma il dispositivo", Testo(f, "cmdProgDevice"));
+                    Assert.Equal("Porta seriale:", Testo(f, "LabelPortaSeriale"));
+                    f.Dispose();
+                });
 
                 // Languages enabled and none stored: the LanguageForm asks once.
                 Registry.CurrentUser.CreateSubKey(Chiave).SetValue("LanguageEnable", "1");
@@ -147,6 +157,25 @@ namespace Embedded_Prog_AmicaWEB.Tests
                 Dispositivo.Attendi(f);
                 Assert.Contains("Impossibile aprire la porta seriale.", Aiuto.Messaggi);
                 Assert.True(((Control)Aiuto.Campo(f, "PnlMain")).Enabled);
+                f.Dispose();
+                sel.Dispose();
+            }
+        }
+
+        [Fact]
+        public void DispositivoDiverso()
+        {
+            using (new Dispositivo("/dev/ttyUSB57", "--nome JALSAVO", Chiave))
+            {
+                frmSelect sel = ApriSelect();
+                frmProgram f = ApriProgram(sel);
+                Aiuto.Messaggi.Clear();
+                Programmer programmer = (Programmer)Aiuto.Campo(f, "programmer");
+                ToolStripItem etichetta = (ToolStripItem)Aiuto.Campo(f, "StatusLabelDevice");
+                Assert.Equal(Thread.CurrentThread.ManagedThreadId, Dispositivo.Filo(f, etichetta, programmer.FullReading));
+                Assert.Contains("Il dispositivo collegato non è compatibile.", Aiuto.Messaggi);
+                Assert.False(etichetta.Visible);
+                Assert.Equal("AMICAWEB", Testo(f, "TxtHostName"));
                 f.Dispose();
                 sel.Dispose();
             }

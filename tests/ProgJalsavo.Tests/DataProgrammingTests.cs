@@ -33,6 +33,16 @@ namespace ProgJalsavo.Tests
             File.WriteAllText(Path.Combine(Aiuto.Cartella, "scarto.ami"), ami);
             MainForm f = Aiuto.Apri("scarto", false);
             Assert.Equal(3, Aiuto.Dp(f).get_objs_lenght(1));
+
+            // So is a record of map 0 or 9; loading goes on (on a thread, in case it would not).
+            File.WriteAllText(Path.Combine(Aiuto.Cartella, "scarto.ami"), ami.Replace("2005Primo piano\r\n",
+                "2005Primo piano\r\n900100000010000100001000010.\r\n000100000010000100001000010.\r\n"));
+            DataProgramming letto = null;
+            System.Threading.Thread t = new System.Threading.Thread(() => letto = (DataProgramming)Aiuto.Chiama(f, "LoadProgrammingFile"));
+            t.IsBackground = true;
+            t.Start();
+            Assert.True(t.Join(20000));
+            Assert.Equal(3, letto.get_objs_lenght(1));
             f.Dispose();
         }
 

@@ -48,5 +48,21 @@ namespace ProgJalsavo.Tests
             }
             Application.DoEvents();
         }
+
+        /// <summary>
+        /// Shows the item, runs a transfer as the form's tr, and returns the id of the thread
+        /// that hid the item again (0 for none).
+        /// </summary>
+        public static int Filo(Form f, ToolStripItem voce, ThreadStart lavoro)
+        {
+            int filo = 0;
+            voce.Visible = true;
+            voce.VisibleChanged += (o, e) => filo = Thread.CurrentThread.ManagedThreadId;
+            Thread tr = new Thread(lavoro);
+            Aiuto.Imposta(f, "tr", tr);
+            tr.Start();
+            Attendi(f);
+            return filo;
+        }
     }
 }

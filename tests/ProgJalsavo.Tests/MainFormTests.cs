@@ -47,7 +47,14 @@ namespace ProgJalsavo.Tests
             Assert.Equal(TIPO_DISEGNO.Muro, muro.Id);
             Assert.EndsWith("*", f.Text);
 
+            // With a tool and nothing selected, the cross cursor is made once, not at each move.
             Aiuto.Arma(f, "Sensore");
+            JalsavoBox p = (JalsavoBox)Aiuto.Campo(f, "PnlJalsavo");
+            p.objSel = -1;
+            Aiuto.Muovi(f, 40, 60);
+            Cursor croce = p.Cursor;
+            Aiuto.Muovi(f, 45, 60);
+            Assert.Same(croce, p.Cursor);
             Aiuto.Clic(f, 50, 60);
             Assert.Equal(TIPO_DISEGNO.Sensore, Aiuto.Ultimo(f, 0).Id);
             Assert.Equal(n + 2, dp.get_objs_lenght(0));
@@ -56,7 +63,7 @@ namespace ProgJalsavo.Tests
             Aiuto.Tasto(f, Keys.Escape);
             Aiuto.Clic(f, 50, 60);
             Assert.Equal(n + 2, dp.get_objs_lenght(0));
-            Assert.Equal(n + 1, ((JalsavoBox)Aiuto.Campo(f, "PnlJalsavo")).objSel);
+            Assert.Equal(n + 1, p.objSel);
 
             // The selected sensor moves with the arrow keys, and Delete removes it.
             Aiuto.Tasto(f, Keys.Right);
@@ -163,13 +170,20 @@ namespace ProgJalsavo.Tests
         [Fact]
         public void SalvaAnnullaNuovo()
         {
-            MainForm f = Aiuto.Apri("salva");
+            // A section follows the drawings, after a single comment line: it is kept as it is.
+            string esempio = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "esempio.ami"));
+            string file = Path.Combine(Aiuto.Cartella, "salva.ami");
+            File.WriteAllText(file, esempio.Replace(";Fine", ";Sezione 74\r\n0123\r\n;Fine"));
+            MainForm f = Aiuto.Apri("salva", false);
             Aiuto.Arma(f, "Luce");
             Aiuto.Clic(f, 120, 100);
             Assert.EndsWith("*", f.Text);
             Aiuto.Chiama(f, "MnuSave_Click", null, EventArgs.Empty);
             Assert.EndsWith(" ", f.Text);
             f.Dispose();
+            string salvato = File.ReadAllText(file);
+            Assert.EndsWith(";Sezione 74\r\n0123\r\n;Fine\r\n", salvato);
+            Assert.Equal(1, salvato.Split(new[] { "1005Piano terra" }, StringSplitOptions.None).Length - 1);
 
             f = Aiuto.Apri("salva", false);
             DataProgramming dp = Aiuto.Dp(f);
@@ -198,6 +212,24 @@ namespace ProgJalsavo.Tests
             Assert.Equal("Uscire dal programma?", Aiuto.Messaggi[1]);
             Assert.True(chiudi.Cancel);
             f.Dispose();
+
+            // A file that cannot be replaced: the error is shown and the file stays as it was.
+            f = Aiuto.Apri("salva", false);
+            Aiuto.Arma(f, "Luce");
+            Aiuto.Clic(f, 130, 100);
+            System.Diagnostics.Process.Start("chattr", "+i " + file).WaitForExit();
+            try
+            {
+                Aiuto.Chiama(f, "MnuSave_Click", null, EventArgs.Empty);
+            }
+            finally
+            {
+                System.Diagnostics.Process.Start("chattr", "-i " + file).WaitForExit();
+            }
+            Assert.Contains(Aiuto.Messaggi, m => m.StartsWith("Si è verificato un errore:"));
+            Assert.Equal(salvato, File.ReadAllText(file));
+            File.Delete(file + ".tmp");
+            f.Dispose();
         }
 
         [Fact]
@@ -219,6 +251,15 @@ namespace ProgJalsavo.Tests
             Assert.Equal("&Opzioni", ((ToolStripItem)Aiuto.Campo(f, "MnuOptions")).Text);
             Assert.Equal("0", Registry.CurrentUser.OpenSubKey(@"Software\Jalsavo Programmer").GetValue("Language"));
             f.Dispose();
+
+            // A section the program does not know is skipped.
+            Aiuto.SezioneIgnota("GUI/locale_ita.xml", () =>
+            {
+                f = Aiuto.Apri("lingua", false);
+                Assert.Equal("&Opzioni", ((ToolStripItem)Aiuto.Campo(f, "MnuOptions")).Text);
+                Assert.Equal("Piano terra", ((ToolStripTextBox)Aiuto.Campo(f, "ToolTextBoxStripMap")).Text);
+                f.Dispose();
+            });
             Aiuto.CancellaRegistro();
         }
 

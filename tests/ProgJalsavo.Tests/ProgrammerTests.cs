@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Threading;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using Xunit;
@@ -68,7 +69,8 @@ namespace ProgJalsavo.Tests
                     d.DialogResult = DialogResult.OK;
                 });
                 Aiuto.Chiama(f, "MnuComPort_Click", null, EventArgs.Empty);
-                Assert.Equal("/dev/ttyUSB45", chiave.GetValue("Serial Port"));
+                // Mono's registry drops every open handle of a key when one is closed: read it anew.
+                Assert.Equal("/dev/ttyUSB45", Registry.CurrentUser.OpenSubKey(@"Software\Jalsavo Programmer").GetValue("Serial Port"));
                 Assert.Equal(" Porta: /dev/ttyUSB45", ((ToolStripItem)Aiuto.Campo(f, "StatusLabelPort")).Text);
                 f.Dispose();
             }
@@ -112,6 +114,14 @@ namespace ProgJalsavo.Tests
                 Aiuto.Chiama(f, "MnuProgram_Click", null, EventArgs.Empty);
                 Dispositivo.Attendi(f);
                 Assert.Contains("Il dispositivo collegato non è compatibile.", Aiuto.Messaggi);
+
+                // The result comes on the transfer's thread: the device label is hidden on the form's.
+                Aiuto.Messaggi.Clear();
+                Programmer programmer = (Programmer)Aiuto.Campo(f, "programmer");
+                ToolStripItem etichetta = (ToolStripItem)Aiuto.Campo(f, "StatusLabelDevice");
+                Assert.Equal(Thread.CurrentThread.ManagedThreadId, Dispositivo.Filo(f, etichetta, programmer.FullReading));
+                Assert.Contains("Il dispositivo collegato non è compatibile.", Aiuto.Messaggi);
+                Assert.False(etichetta.Visible);
                 f.Dispose();
             }
         }
@@ -135,6 +145,7 @@ namespace ProgJalsavo.Tests
                     "I messaggi del dispositivo sono in spagnolo.", "Programmare i messaggi vocali nella lingua scelta?",
                     "I messaggi presenti nel dispositivo saranno cancellati. Continuare?", "File dei messaggi vocali non trovato." },
                     Aiuto.Messaggi.ToArray());
+                Assert.Equal("Messaggi in spagnolo", Aiuto.Titoli[1]);
                 f.Dispose();
                 Directory.Delete(cartella, true);
             }
