@@ -4,7 +4,6 @@ using System.Threading;
 using System.Linq;
 using System.Windows.Forms;
 using Microsoft.Win32;
-using ProgJalsavo;
 using ProgJalsavo.Tests;
 using Xunit;
 
@@ -170,11 +169,9 @@ namespace Embedded_Prog_AmicaWEB.Tests
                 frmSelect sel = ApriSelect();
                 frmProgram f = ApriProgram(sel);
                 Aiuto.Messaggi.Clear();
-                Programmer programmer = (Programmer)Aiuto.Campo(f, "programmer");
-                ToolStripItem etichetta = (ToolStripItem)Aiuto.Campo(f, "StatusLabelDevice");
-                Assert.Equal(Thread.CurrentThread.ManagedThreadId, Dispositivo.Filo(f, etichetta, programmer.FullReading));
+                Assert.Equal(Thread.CurrentThread.ManagedThreadId, Dispositivo.Filo(f));
                 Assert.Contains("Il dispositivo collegato non è compatibile.", Aiuto.Messaggi);
-                Assert.False(etichetta.Visible);
+                Assert.False(((ToolStripItem)Aiuto.Campo(f, "StatusLabelDevice")).Visible);
                 Assert.Equal("AMICAWEB", Testo(f, "TxtHostName"));
                 f.Dispose();
                 sel.Dispose();

@@ -50,15 +50,16 @@ namespace ProgJalsavo.Tests
         }
 
         /// <summary>
-        /// Shows the item, runs a transfer as the form's tr, and returns the id of the thread
-        /// that hid the item again (0 for none).
+        /// Shows the form's device label, runs its programmer's reading as the form's tr, and
+        /// returns the id of the thread that hid the label again (0 for none).
         /// </summary>
-        public static int Filo(Form f, ToolStripItem voce, ThreadStart lavoro)
+        public static int Filo(Form f)
         {
             int filo = 0;
+            ToolStripItem voce = (ToolStripItem)Aiuto.Campo(f, "StatusLabelDevice");
             voce.Visible = true;
             voce.VisibleChanged += (o, e) => filo = Thread.CurrentThread.ManagedThreadId;
-            Thread tr = new Thread(lavoro);
+            Thread tr = new Thread(((ProgJalsavo.Programmer)Aiuto.Campo(f, "programmer")).FullReading);
             Aiuto.Imposta(f, "tr", tr);
             tr.Start();
             Attendi(f);

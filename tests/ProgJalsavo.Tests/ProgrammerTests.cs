@@ -117,11 +117,9 @@ namespace ProgJalsavo.Tests
 
                 // The result comes on the transfer's thread: the device label is hidden on the form's.
                 Aiuto.Messaggi.Clear();
-                Programmer programmer = (Programmer)Aiuto.Campo(f, "programmer");
-                ToolStripItem etichetta = (ToolStripItem)Aiuto.Campo(f, "StatusLabelDevice");
-                Assert.Equal(Thread.CurrentThread.ManagedThreadId, Dispositivo.Filo(f, etichetta, programmer.FullReading));
+                Assert.Equal(Thread.CurrentThread.ManagedThreadId, Dispositivo.Filo(f));
                 Assert.Contains("Il dispositivo collegato non è compatibile.", Aiuto.Messaggi);
-                Assert.False(etichetta.Visible);
+                Assert.False(((ToolStripItem)Aiuto.Campo(f, "StatusLabelDevice")).Visible);
                 f.Dispose();
             }
         }
