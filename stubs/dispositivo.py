@@ -1,7 +1,7 @@
 #!/usr/bin/env python3
 """Stand-in for the device, not the device itself: plays it on a pseudo-terminal.
 
-It follows the protocol written at the top of Programmer (002_ProgJalsavo/src/Programmer.cs):
+It follows the protocol written at the top of Programmer (ProgJalsavo/Programmer.cs):
 frames STX CMD LEN DATA CHK (CHK = XOR of CMD, LEN and DATA), commands I, S, W, L, R, answered
 with a frame of the same command or NAK. It keeps in memory what it is sent (programming 'P',
 voice messages 'M', images '1'..'5') and gives it back on a read.
@@ -14,7 +14,7 @@ voice messages 'M', images '1'..'5') and gives it back on a read.
 --muto    reads and never answers (the program then times out)
 --corto   answers every read one byte short (a faulty device)
 --udp     as the AMICAWEB device: starts with its factory network settings in 'P' (the 132-byte
-          image of 001's DataProgramming) and answers the LAN search ("AMICAWEB?" on this UDP
+          image of Embedded_Prog_AmicaWEB's DataProgramming) and answers the LAN search ("AMICAWEB?" on this UDP
           port, 127.0.0.1 only) by sending 'P' to the asker's address at the outbound port
           (MyUDPoPort, bytes 42-43 of 'P')
 It prints "pronto" once the link is in place, and removes the link when it is stopped.
@@ -89,7 +89,7 @@ class Dispositivo:
 
 
 def fabbrica():
-    """The AMICAWEB device's factory settings, as 001's DataProgramming lays them out."""
+    """The AMICAWEB device's factory settings, as Embedded_Prog_AmicaWEB's DataProgramming lays them out."""
     def testo(t, n):
         return t.encode("ascii").ljust(n, b"\0")
 
