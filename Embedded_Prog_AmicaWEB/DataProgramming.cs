@@ -88,7 +88,7 @@ namespace Embedded_Prog_AmicaWEB
         }
 
         /// <summary>Copies source into this object.</summary>
-        public void CopyTo(DataProgramming source)
+        public void CopyFrom(DataProgramming source)
         {
             Deserialize(source.Serialize());
         }

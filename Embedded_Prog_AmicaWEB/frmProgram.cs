@@ -135,7 +135,7 @@ namespace Embedded_Prog_AmicaWEB
 
             dp = new DataProgramming();
             dp_backup = new DataProgramming();
-            dp_backup.CopyTo(dp);
+            dp_backup.CopyFrom(dp);
             LoadDataProgramming();
         }
 
@@ -321,7 +321,7 @@ namespace Embedded_Prog_AmicaWEB
 
             if(!error)
             {
-                dp.CopyTo(temp);                
+                dp.CopyFrom(temp);                
             }
             return error;
         }
@@ -337,7 +337,7 @@ namespace Embedded_Prog_AmicaWEB
         {
         }
 
-        private void CheckDataProgrammingChange1()
+        private void CheckDataProgrammingChangeAfterReading()
         {
             CheckDataProgrammingChange();
         }
@@ -446,7 +446,7 @@ namespace Embedded_Prog_AmicaWEB
                         dp.Deserialize(buffer);
 
                         this.Invoke(new DelegateProgrammingParameter(SetFields), dp);
-                        this.Invoke(new DelegateVoidParameter(CheckDataProgrammingChange1));
+                        this.Invoke(new DelegateVoidParameter(CheckDataProgrammingChangeAfterReading));
 
                         MessageBox.Show(GetLabel("MsgLoadOk"));
 

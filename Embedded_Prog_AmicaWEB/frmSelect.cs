@@ -156,12 +156,12 @@ namespace Embedded_Prog_AmicaWEB {
 		        // Create a registry key for the device 
 				oRegistryKey = Registry.CurrentUser.CreateSubKey(strRegistryKey);
 			}
-			string ViewParam;
+			string RegKeyName;
 			//
 			// Check if exist Program configuration
 			//
-			ViewParam = "ViewProgramErr";
-			strValue = (string)oRegistryKey.GetValue(ViewParam);
+			RegKeyName = "ViewProgramErr";
+			strValue = (string)oRegistryKey.GetValue(RegKeyName);
 			if(strValue == "1") {
 				//
 				// Check Program
@@ -171,7 +171,7 @@ namespace Embedded_Prog_AmicaWEB {
 			else {
 				ViewProgramErr = (strValue == null);
 				if(strValue == null) {
-					oRegistryKey.SetValue(ViewParam,"1");
+					oRegistryKey.SetValue(RegKeyName,"1");
 				}
 			}
 			// Cleared before LoadProfileSetting so that the collection holds only the entries from
@@ -181,13 +181,12 @@ namespace Embedded_Prog_AmicaWEB {
 			// Reperimento lingua di default
 			//
 			bool Language_Enable = false;
-			Language_Enable = false;
-			ViewParam = "LanguageEnable";
-			strValue = (string)oRegistryKey.GetValue(ViewParam);
+			RegKeyName = "LanguageEnable";
+			strValue = (string)oRegistryKey.GetValue(RegKeyName);
 			if(strValue == null) {
 				// A missing value is stored as "0", so language selection stays off and index 0 is
 				// used.
-				oRegistryKey.SetValue(ViewParam,Language_Enable?"1":"0");
+				oRegistryKey.SetValue(RegKeyName,Language_Enable?"1":"0");
 			}
 			else {
 				try {
@@ -203,8 +202,8 @@ namespace Embedded_Prog_AmicaWEB {
 			// Reperisco la lingua selezionata
 			//
 			if(Language_Enable == true) {
-				ViewParam = "Language";
-				strValue = (string)oRegistryKey.GetValue(ViewParam);
+				RegKeyName = "Language";
+				strValue = (string)oRegistryKey.GetValue(RegKeyName);
 				Language = 0;
 				if(strValue == null) {
 					// The language dialog appears only when no Language value is stored, and the
@@ -212,7 +211,7 @@ namespace Embedded_Prog_AmicaWEB {
 					LanguageForm oLanguage = new LanguageForm(this);
 					oLanguage.ShowDialog();
 					Language = oLanguage.Language;
-					oRegistryKey.SetValue(ViewParam, Language.ToString());
+					oRegistryKey.SetValue(RegKeyName, Language.ToString());
 					LoadProfileSetting(Language);
 					oLanguage.Dispose();
 				}
@@ -234,8 +233,8 @@ namespace Embedded_Prog_AmicaWEB {
 			//
 			// Nome della porta seriale 
 			//
-			ViewParam = "Serial Port";
-			strValue = (string)oRegistryKey.GetValue(ViewParam);
+			RegKeyName = "Serial Port";
+			strValue = (string)oRegistryKey.GetValue(RegKeyName);
 			//
 			// reperisco le porte seriali del PC
 			//
@@ -248,17 +247,17 @@ namespace Embedded_Prog_AmicaWEB {
 				else {
 					strValue = ports[0];
 				}
-				oRegistryKey.SetValue(ViewParam, strValue);
+				oRegistryKey.SetValue(RegKeyName, strValue);
 			}
 			m_PortaSeriale = strValue;
 			//
 			// buffer di ricezione
 			//
-			ViewParam = "Rx Buffer";
-			strValue = (string)oRegistryKey.GetValue(ViewParam);
+			RegKeyName = "Rx Buffer";
+			strValue = (string)oRegistryKey.GetValue(RegKeyName);
 			if(strValue == null) {
 				strValue = "32";
-				oRegistryKey.SetValue(ViewParam, strValue);
+				oRegistryKey.SetValue(RegKeyName, strValue);
 			}
 			try {
 				// A value that is not a number falls back to 32, but the stored registry value is
@@ -270,11 +269,11 @@ namespace Embedded_Prog_AmicaWEB {
 			//
 			// buffer di trasmissione
 			//
-			ViewParam = "Tx Buffer";
-			strValue = (string)oRegistryKey.GetValue(ViewParam);
+			RegKeyName = "Tx Buffer";
+			strValue = (string)oRegistryKey.GetValue(RegKeyName);
 			if(strValue == null) {
 				strValue = "64";
-				oRegistryKey.SetValue(ViewParam, strValue);
+				oRegistryKey.SetValue(RegKeyName, strValue);
 			}
 			try {
 				iBufferTx = int.Parse(strValue);

@@ -263,7 +263,7 @@ namespace ProgJalsavo
         }
 
         /// <summary>Copies source into this object (the receiver becomes equal to source).</summary>
-        public void CopyTo(DataProgramming source)
+        public void CopyFrom(DataProgramming source)
         {
             file_type = source.file_type;
             ModuliEspansione = (bool[])source.ModuliEspansione.Clone();

@@ -39,14 +39,14 @@ namespace ProgJalsavo {
 					// ObjType is a value type, so each element is copied out, its screen points
 					// are recomputed from the grid coordinates, and the copy is written back.
 					// Without the write-back the list would keep the old points.
-					tmp.DrawPoint1 = new PointF((float)(tmp.X1 * _ZoomSetting), (float)(tmp.Y1 * _ZoomSetting));
-					tmp.DrawPoint2 = new PointF((float)(tmp.X2 * _ZoomSetting), (float)(tmp.Y2 * _ZoomSetting));
+					tmp.DrawPoint1 = new PointF(tmp.X1 * _ZoomSetting, tmp.Y1 * _ZoomSetting);
+					tmp.DrawPoint2 = new PointF(tmp.X2 * _ZoomSetting, tmp.Y2 * _ZoomSetting);
 					objs[i] = tmp;
 				}
 				for (int i = 0; i < areas.Count; i++) {
 					ObjType tmp = areas[i];
-					tmp.DrawPoint1 = new PointF((float)(tmp.X1 * _ZoomSetting), (float)(tmp.Y1 * _ZoomSetting));
-					tmp.DrawPoint2 = new PointF((float)(tmp.X2 * _ZoomSetting), (float)(tmp.Y2 * _ZoomSetting));
+					tmp.DrawPoint1 = new PointF(tmp.X1 * _ZoomSetting, tmp.Y1 * _ZoomSetting);
+					tmp.DrawPoint2 = new PointF(tmp.X2 * _ZoomSetting, tmp.Y2 * _ZoomSetting);
 					areas[i] = tmp;
 				}
 				Invalidate();
@@ -183,8 +183,6 @@ namespace ProgJalsavo {
 
 		private void DrawGrid(Graphics G) {
 			try {
-				float JalsavoZoom = (float)_ZoomSetting;
-
 				G.Clear(BackColor);
 
 				// Grid lines are skipped below 3 pixels per cell, where they would merge into a
@@ -193,10 +191,10 @@ namespace ProgJalsavo {
 
 					Pen pGrid = new Pen(Color.FromArgb(113, 171, 210), 1.0f);
 					for (float i = _ZoomSetting; i < Width; i += _ZoomSetting) {
-						G.DrawLine(pGrid, (float)i, (float)0, (float)i, (float)Height);
+						G.DrawLine(pGrid, i, 0, i, Height);
 					}
 					for (float i = _ZoomSetting; i < Height; i += _ZoomSetting) {
-						G.DrawLine(pGrid, (float)0, (float)i, (float)Width, (float)i);
+						G.DrawLine(pGrid, 0, i, Width, i);
 					}
 					pGrid.Dispose();
 				}
@@ -206,7 +204,7 @@ namespace ProgJalsavo {
 					// is 0 or negative, a factor of 1 is used so that the Font constructor gets a
 					// positive size.
 					Font f = new Font(FontFamily.GenericMonospace,
-						(float)(6.5 * (float)((float)_ZoomSetting <= 0 ? 1 : (float)_ZoomSetting)), FontStyle.Bold);
+						(float)(6.5 * (_ZoomSetting <= 0 ? 1 : _ZoomSetting)), FontStyle.Bold);
 
 					PointF tmp1 = new PointF();
 					PointF tmp2 = new PointF();
@@ -235,13 +233,13 @@ namespace ProgJalsavo {
 							// Orange marks the selected item of the list being edited. YellowGreen
 							// marks the highlighted area. Every other item is white.
 							if ((i == _objSel) && (iZA == _drawObj)) {
-								pObj = new Pen(Color.Orange, JalsavoZoom);
+								pObj = new Pen(Color.Orange, _ZoomSetting);
 								bObj = new SolidBrush(Color.Orange);
 							} else if ((i == _areaSel) && (iZA == 1)) {
-								pObj = new Pen(Color.YellowGreen, JalsavoZoom);
+								pObj = new Pen(Color.YellowGreen, _ZoomSetting);
 								bObj = new SolidBrush(Color.YellowGreen);
 							} else {
-								pObj = new Pen(Color.White, JalsavoZoom);
+								pObj = new Pen(Color.White, _ZoomSetting);
 								bObj = new SolidBrush(Color.White);
 							}
 							charTmp = this._charZone;
@@ -278,20 +276,20 @@ namespace ProgJalsavo {
 										// cell so that the last cell is covered. With zoom 4,
 										// (8,12)-(20,12) is drawn as (8,14)-(24,14).
 										if (o[i].DrawPoint1.Y == o[i].DrawPoint2.Y) {
-											tmp1.Y = tmp1.Y + (float)(_ZoomSetting / 2);
-											tmp2.Y = tmp2.Y + (float)(_ZoomSetting / 2);
+											tmp1.Y = tmp1.Y + _ZoomSetting / 2;
+											tmp2.Y = tmp2.Y + _ZoomSetting / 2;
 											if (tmp2.X > tmp1.X) {
-												tmp2.X = tmp2.X + (float)_ZoomSetting;
+												tmp2.X = tmp2.X + _ZoomSetting;
 											} else {
-												tmp1.X = tmp1.X + (float)_ZoomSetting;
+												tmp1.X = tmp1.X + _ZoomSetting;
 											}
 										} else if (o[i].DrawPoint1.X == o[i].DrawPoint2.X) {
-											tmp1.X = tmp1.X + (float)(_ZoomSetting / 2);
-											tmp2.X = tmp2.X + (float)(_ZoomSetting / 2);
+											tmp1.X = tmp1.X + _ZoomSetting / 2;
+											tmp2.X = tmp2.X + _ZoomSetting / 2;
 											if (tmp2.Y > tmp1.Y) {
-												tmp2.Y = tmp2.Y + (float)_ZoomSetting;
+												tmp2.Y = tmp2.Y + _ZoomSetting;
 											} else {
-												tmp1.Y = tmp1.Y + (float)_ZoomSetting;
+												tmp1.Y = tmp1.Y + _ZoomSetting;
 											}
 										} else {
 											// For a diagonal line both ends shift by an amount
@@ -299,10 +297,10 @@ namespace ProgJalsavo {
 											// cell. This is not an exact perpendicular offset.
 											double ipoThetaY = Math.Abs(Math.Atan((double)(tmp2.X - tmp1.X) / (double)(tmp2.Y - tmp1.Y)));
 											double ipoThetaX = Math.Abs(Math.Atan((double)(tmp2.Y - tmp1.Y) / (double)(tmp2.X - tmp1.X)));
-											tmp1.Y = tmp1.Y + (float)(ipoThetaY * ((float)_ZoomSetting / 2));
-											tmp2.Y = tmp2.Y + (float)(ipoThetaY * ((float)_ZoomSetting / 2));
-											tmp1.X = tmp1.X + (float)(ipoThetaX * ((float)_ZoomSetting / 2));
-											tmp2.X = tmp2.X + (float)(ipoThetaX * ((float)_ZoomSetting / 2));
+											tmp1.Y = tmp1.Y + (float)(ipoThetaY * (_ZoomSetting / 2));
+											tmp2.Y = tmp2.Y + (float)(ipoThetaY * (_ZoomSetting / 2));
+											tmp1.X = tmp1.X + (float)(ipoThetaX * (_ZoomSetting / 2));
+											tmp2.X = tmp2.X + (float)(ipoThetaX * (_ZoomSetting / 2));
 										}
 									}
 									G.DrawLine(pObj, tmp1, tmp2);
@@ -315,12 +313,12 @@ namespace ProgJalsavo {
 									short R;
 									if (tmp1 != tmp2) {
 										if (o[i].DrawPoint1.Y == o[i].DrawPoint2.Y) {
-											tmp1.Y = tmp1.Y + (float)(_ZoomSetting / 2);
-											tmp2.Y = tmp2.Y + (float)(_ZoomSetting / 2);
+											tmp1.Y = tmp1.Y + _ZoomSetting / 2;
+											tmp2.Y = tmp2.Y + _ZoomSetting / 2;
 											if (tmp2.X > tmp1.X) {
-												tmp2.X = tmp2.X + (float)_ZoomSetting;
+												tmp2.X = tmp2.X + _ZoomSetting;
 											} else {
-												tmp1.X = tmp1.X + (float)_ZoomSetting;
+												tmp1.X = tmp1.X + _ZoomSetting;
 											}
 
 											if (intTmp > 0) {
@@ -348,20 +346,20 @@ namespace ProgJalsavo {
 														break;
 													case 1:
 														ptxt.X = ptxt.X - (f.Size * charTmp.Length);
-														ptxt.Y = ptxt.Y + (float)_ZoomSetting;
+														ptxt.Y = ptxt.Y + _ZoomSetting;
 														break;
 													default:
-														ptxt.Y = ptxt.Y + (float)_ZoomSetting;
+														ptxt.Y = ptxt.Y + _ZoomSetting;
 														break;
 												}
 											}
 										} else if (o[i].DrawPoint1.X == o[i].DrawPoint2.X) {
-											tmp1.X = tmp1.X + (float)(_ZoomSetting / 2);
-											tmp2.X = tmp2.X + (float)(_ZoomSetting / 2);
+											tmp1.X = tmp1.X + _ZoomSetting / 2;
+											tmp2.X = tmp2.X + _ZoomSetting / 2;
 											if (tmp2.Y > tmp1.Y) {
-												tmp2.Y = tmp2.Y + (float)_ZoomSetting;
+												tmp2.Y = tmp2.Y + _ZoomSetting;
 											} else {
-												tmp1.Y = tmp1.Y + (float)_ZoomSetting;
+												tmp1.Y = tmp1.Y + _ZoomSetting;
 											}
 											R = o[i].Rotation;
 											if ((R == 0) || (R == 2)) {
@@ -376,30 +374,30 @@ namespace ProgJalsavo {
 											if (intTmp > 0) {
 												switch (R) {
 													case 2:
-														ptxt.X = ptxt.X + (float)_ZoomSetting;
-														ptxt.Y = ptxt.Y - (float)_ZoomSetting;
+														ptxt.X = ptxt.X + _ZoomSetting;
+														ptxt.Y = ptxt.Y - _ZoomSetting;
 														break;
 													case 3:
-														ptxt.X = ptxt.X + (float)_ZoomSetting;
-														ptxt.Y = ptxt.Y - f.Height + 2 * (float)_ZoomSetting;
+														ptxt.X = ptxt.X + _ZoomSetting;
+														ptxt.Y = ptxt.Y - f.Height + 2 * _ZoomSetting;
 														break;
 													case 1:
-														ptxt.X = ptxt.X - ((f.Size * charTmp.Length) + (float)_ZoomSetting);
-														ptxt.Y = ptxt.Y - f.Height + 2 * (float)_ZoomSetting;
+														ptxt.X = ptxt.X - ((f.Size * charTmp.Length) + _ZoomSetting);
+														ptxt.Y = ptxt.Y - f.Height + 2 * _ZoomSetting;
 														break;
 													default:
-														ptxt.X = ptxt.X - ((float)f.Size * charTmp.Length + (float)_ZoomSetting);
-														ptxt.Y = ptxt.Y - (float)_ZoomSetting;
+														ptxt.X = ptxt.X - (f.Size * charTmp.Length + _ZoomSetting);
+														ptxt.Y = ptxt.Y - _ZoomSetting;
 														break;
 												}
 											}
 										} else {
 											double Theta1 = Math.Abs(Math.Atan(((double)(tmp2.X - tmp1.X)) / ((double)(tmp2.Y - tmp1.Y))));
 											double Theta2 = Math.Abs(Math.Atan(((double)(tmp2.Y - tmp1.Y)) / ((double)(tmp2.X - tmp1.X))));
-											tmp1.Y = tmp1.Y + (float)(Theta1 * (float)(_ZoomSetting / 2));
-											tmp2.Y = tmp2.Y + (float)(Theta1 * (float)(_ZoomSetting / 2));
-											tmp1.X = tmp1.X + (float)(Theta2 * (float)(_ZoomSetting / 2));
-											tmp2.X = tmp2.X + (float)(Theta2 * (float)(_ZoomSetting / 2));
+											tmp1.Y = tmp1.Y + (float)(Theta1 * (_ZoomSetting / 2));
+											tmp2.Y = tmp2.Y + (float)(Theta1 * (_ZoomSetting / 2));
+											tmp1.X = tmp1.X + (float)(Theta2 * (_ZoomSetting / 2));
+											tmp2.X = tmp2.X + (float)(Theta2 * (_ZoomSetting / 2));
 											if (intTmp > 0) {
 												R = o[i].Rotation;
 												bool TmpX = false, TmpY = false;
@@ -421,28 +419,28 @@ namespace ProgJalsavo {
 												Theta1 = Math.Sin(Theta1);
 												switch (R) {
 													case 2:
-														ptxt.X = ptxt.X + (float)(Theta2 * ((TmpY == true) ? -(float)(f.Size * charTmp.Length + (float)_ZoomSetting) : (float)_ZoomSetting));
-														ptxt.Y = ptxt.Y + ((float)(Theta2 * (-(float)_ZoomSetting)) +
-															(float)(Theta1 * ((TmpX == true) ? ((float)_ZoomSetting) : -(float)(_ZoomSetting + f.Height))));
+														ptxt.X = ptxt.X + (float)(Theta2 * ((TmpY == true) ? -(f.Size * charTmp.Length + _ZoomSetting) : _ZoomSetting));
+														ptxt.Y = ptxt.Y + ((float)(Theta2 * (-_ZoomSetting)) +
+															(float)(Theta1 * ((TmpX == true) ? _ZoomSetting : -(_ZoomSetting + f.Height))));
 														break;
 													case 3:
-														ptxt.X = ptxt.X + ((float)(Theta2 * ((TmpY == true) ? (float)(-f.Size * charTmp.Length +
-															(float)_ZoomSetting) : (float)_ZoomSetting)) +
-															(float)(Theta1 * ((float)(-f.Size * charTmp.Length))));
-														ptxt.Y = ptxt.Y + ((float)(Theta2 * ((float)(-f.Height + 2 * (float)_ZoomSetting))) +
-															(float)(Theta1 * ((TmpX == true) ? ((float)_ZoomSetting) : -(float)_ZoomSetting - f.Height)));
+														ptxt.X = ptxt.X + ((float)(Theta2 * ((TmpY == true) ? (-f.Size * charTmp.Length +
+															_ZoomSetting) : _ZoomSetting)) +
+															(float)(Theta1 * (-f.Size * charTmp.Length)));
+														ptxt.Y = ptxt.Y + ((float)(Theta2 * (-f.Height + 2 * _ZoomSetting)) +
+															(float)(Theta1 * ((TmpX == true) ? _ZoomSetting : -_ZoomSetting - f.Height)));
 														break;
 													case 1:
-														ptxt.X = ptxt.X + ((float)(Theta2 * ((TmpY == true) ? ((float)_ZoomSetting) : (float)(-f.Size * charTmp.Length +
-															(float)_ZoomSetting))) + (float)(Theta1 * ((float)(-f.Size * charTmp.Length))));
-														ptxt.Y = ptxt.Y + ((float)(Theta2 * ((float)(-f.Height + 2 * (float)_ZoomSetting))) +
-															(float)(Theta1 * (TmpX == true ? (-(float)_ZoomSetting - f.Height) : ((float)_ZoomSetting))));
+														ptxt.X = ptxt.X + ((float)(Theta2 * ((TmpY == true) ? _ZoomSetting : (-f.Size * charTmp.Length +
+															_ZoomSetting))) + (float)(Theta1 * (-f.Size * charTmp.Length)));
+														ptxt.Y = ptxt.Y + ((float)(Theta2 * (-f.Height + 2 * _ZoomSetting)) +
+															(float)(Theta1 * (TmpX == true ? (-_ZoomSetting - f.Height) : _ZoomSetting)));
 														break;
 													default:
-														ptxt.X = ptxt.X + (float)(Theta2 * (TmpY == true ? ((float)_ZoomSetting) :
-															(-(float)(f.Size * charTmp.Length + (float)_ZoomSetting))));
-														ptxt.Y = ptxt.Y + ((float)(Theta2 * (-(float)_ZoomSetting)) +
-															(float)(Theta1 * (TmpX == true ? (-(float)(_ZoomSetting + f.Height)) : ((float)_ZoomSetting))));
+														ptxt.X = ptxt.X + (float)(Theta2 * (TmpY == true ? _ZoomSetting :
+															(-(f.Size * charTmp.Length + _ZoomSetting))));
+														ptxt.Y = ptxt.Y + ((float)(Theta2 * (-_ZoomSetting)) +
+															(float)(Theta1 * (TmpX == true ? (-(_ZoomSetting + f.Height)) : _ZoomSetting)));
 														break;
 												}
 											}
@@ -465,42 +463,42 @@ namespace ProgJalsavo {
 										if ((o[i].Rotation & 2) > 0) {
 											if ((o[i].Rotation & 8) > 0) {
 												tmp1 = o[i].DrawPoint1;
-												tmp1.Y += (float)(_ZoomSetting / 2);
+												tmp1.Y += _ZoomSetting / 2;
 												tmp2 = o[i].DrawPoint1;
-												tmp1.Y += (float)(19f * _ZoomSetting);
-												tmp2.X -= (float)(19f * _ZoomSetting);
+												tmp1.Y += 19f * _ZoomSetting;
+												tmp2.X -= 19f * _ZoomSetting;
 												tmp2.Y = tmp1.Y;
 												G.DrawLine(pObj, tmp1, tmp2);
-												tmp1.X -= (float)(19f * _ZoomSetting);
-												tmp1.Y -= (float)(19f * _ZoomSetting);
+												tmp1.X -= 19f * _ZoomSetting;
+												tmp1.Y -= 19f * _ZoomSetting;
 												// The arc rectangle starts 19 cells up and left of
 												// tmp1 so that the circle centre falls on the hinge
 												// point.
 												G.DrawArc(pObj, tmp1.X, tmp1.Y,
-													(float)(19f * _ZoomSetting * 2), (float)(19f * _ZoomSetting * 2), 180f, 90);
+													19f * _ZoomSetting * 2, 19f * _ZoomSetting * 2, 180f, 90);
 												if (intTmp > 0) {
-													tmp1.X = (tmp1.X + ((float)(15 * _ZoomSetting) - ((charTmp.Length == 1) ? (4f * _ZoomSetting) : (f.Size - 2f * _ZoomSetting))));
+													tmp1.X = (tmp1.X + (15 * _ZoomSetting - ((charTmp.Length == 1) ? (4f * _ZoomSetting) : (f.Size - 2f * _ZoomSetting))));
 													tmp1.Y = (tmp1.Y + ((15f - 4f) * _ZoomSetting) - f.Height / 2);
 													G.DrawString(charTmp, f, bObj, tmp1);
 												}
 											} else {
 												tmp1 = o[i].DrawPoint1;
-												tmp1.X += (float)_ZoomSetting;
-												tmp1.Y += (float)(_ZoomSetting / 2);
+												tmp1.X += _ZoomSetting;
+												tmp1.Y += _ZoomSetting / 2;
 												tmp2 = o[i].DrawPoint1;
-												tmp2.X += (float)(_ZoomSetting);
-												tmp1.Y += (float)(1f * _ZoomSetting);
-												tmp2.X -= (float)(19f * _ZoomSetting);
+												tmp2.X += _ZoomSetting;
+												tmp1.Y += 1f * _ZoomSetting;
+												tmp2.X -= 19f * _ZoomSetting;
 												tmp2.Y = tmp1.Y;
 												G.DrawLine(pObj, tmp1, tmp2);
-												tmp1.X -= (float)(19f * _ZoomSetting);
-												tmp1.Y -= (float)(19f * _ZoomSetting);
+												tmp1.X -= 19f * _ZoomSetting;
+												tmp1.Y -= 19f * _ZoomSetting;
 												G.DrawArc(pObj, tmp1.X, tmp1.Y,
-													(float)(19f * _ZoomSetting * 2), (float)(19f * _ZoomSetting * 2), 90f, 90f);
+													19f * _ZoomSetting * 2, 19f * _ZoomSetting * 2, 90f, 90f);
 												if (intTmp > 0) {
 													tmp1 = o[i].DrawPoint1;
 													tmp1.X = (tmp1.X - ((4f * _ZoomSetting) +
-														((charTmp.Length == 1) ? (2f * _ZoomSetting) : (f.Size * (charTmp.Length - 1) - ((int)(charTmp.Length - 1) * _ZoomSetting)))));
+														((charTmp.Length == 1) ? (2f * _ZoomSetting) : (f.Size * (charTmp.Length - 1) - ((charTmp.Length - 1) * _ZoomSetting)))));
 													tmp1.Y = (tmp1.Y + ((15f - 4f) * _ZoomSetting) - f.Height / 2);
 													G.DrawString(charTmp, f, bObj, tmp1);
 												}
@@ -508,16 +506,16 @@ namespace ProgJalsavo {
 										} else {
 											if ((o[i].Rotation & 8) > 0) {
 												tmp1 = o[i].DrawPoint1;
-												tmp1.Y += (float)(1f * _ZoomSetting) / 2;
+												tmp1.Y += 1f * _ZoomSetting / 2;
 												tmp2 = o[i].DrawPoint1;
-												tmp1.Y += (float)(19f * _ZoomSetting);
-												tmp2.X += (float)(19f * _ZoomSetting);
+												tmp1.Y += 19f * _ZoomSetting;
+												tmp2.X += 19f * _ZoomSetting;
 												tmp2.Y = tmp1.Y;
 												G.DrawLine(pObj, tmp1, tmp2);
-												tmp1.X -= (float)(19f * _ZoomSetting);
-												tmp1.Y -= (float)(19f * _ZoomSetting);
+												tmp1.X -= 19f * _ZoomSetting;
+												tmp1.Y -= 19f * _ZoomSetting;
 												G.DrawArc(pObj, tmp1.X, tmp1.Y,
-													(float)(19f * _ZoomSetting * 2), (float)(19f * _ZoomSetting * 2), 270f, 90f);
+													19f * _ZoomSetting * 2, 19f * _ZoomSetting * 2, 270f, 90f);
 												if (intTmp > 0) {
 													tmp1 = o[i].DrawPoint1;
 													tmp1.Y = (tmp1.Y + ((15f - 4f) * _ZoomSetting) - f.Height / 2);
@@ -525,16 +523,16 @@ namespace ProgJalsavo {
 												}
 											} else {
 												tmp1 = o[i].DrawPoint1;
-												tmp1.Y += (float)(_ZoomSetting / 2);
+												tmp1.Y += _ZoomSetting / 2;
 												tmp2 = o[i].DrawPoint1;
-												tmp1.Y += (float)(1f * _ZoomSetting);
-												tmp2.X += (float)(19f * _ZoomSetting);
+												tmp1.Y += 1f * _ZoomSetting;
+												tmp2.X += 19f * _ZoomSetting;
 												tmp2.Y = tmp1.Y;
 												G.DrawLine(pObj, tmp1, tmp2);
-												tmp1.X -= (float)(19f * _ZoomSetting);
-												tmp1.Y -= (float)(19f * _ZoomSetting);
+												tmp1.X -= 19f * _ZoomSetting;
+												tmp1.Y -= 19f * _ZoomSetting;
 												G.DrawArc(pObj, tmp1.X, tmp1.Y,
-													(float)(19f * _ZoomSetting * 2), (float)(19f * _ZoomSetting * 2), 0f, 90f);
+													19f * _ZoomSetting * 2, 19f * _ZoomSetting * 2, 0f, 90f);
 												if (intTmp > 0) {
 													tmp1 = o[i].DrawPoint1;
 													tmp1.Y = (tmp1.Y + ((15f - 6f) * _ZoomSetting) - f.Height / 2);
@@ -546,18 +544,18 @@ namespace ProgJalsavo {
 										if ((o[i].Rotation & 1) > 0) {
 											if ((o[i].Rotation & 8) > 0) {
 												tmp1 = o[i].DrawPoint1;
-												tmp1.X += (float)(_ZoomSetting / 2);
-												tmp1.Y += (float)(_ZoomSetting);
+												tmp1.X += _ZoomSetting / 2;
+												tmp1.Y += _ZoomSetting;
 												tmp2 = o[i].DrawPoint1;
-												tmp2.Y += (float)(_ZoomSetting);
-												tmp1.X += (float)(19f * _ZoomSetting);
-												tmp2.Y -= (float)(19f * _ZoomSetting);
+												tmp2.Y += _ZoomSetting;
+												tmp1.X += 19f * _ZoomSetting;
+												tmp2.Y -= 19f * _ZoomSetting;
 												tmp2.X = tmp1.X;
 												G.DrawLine(pObj, tmp1, tmp2);
-												tmp1.X -= (float)(19f * _ZoomSetting);
-												tmp1.Y -= (float)(19f * _ZoomSetting);
+												tmp1.X -= 19f * _ZoomSetting;
+												tmp1.Y -= 19f * _ZoomSetting;
 												G.DrawArc(pObj, tmp1.X, tmp1.Y,
-													(float)(19f * _ZoomSetting * 2), (float)(19f * _ZoomSetting * 2), 180f, 90f);
+													19f * _ZoomSetting * 2, 19f * _ZoomSetting * 2, 180f, 90f);
 												if (intTmp > 0) {
 													tmp1 = o[i].DrawPoint1;
 													tmp1.X = (tmp1.X + ((11f * _ZoomSetting) - ((charTmp.Length == 1) ? (4f * _ZoomSetting) : (f.Size - 2f * _ZoomSetting))));
@@ -566,37 +564,37 @@ namespace ProgJalsavo {
 												}
 											} else {
 												tmp1 = o[i].DrawPoint1;
-												tmp1.X += (float)(_ZoomSetting / 2);
-												tmp1.Y += (float)(_ZoomSetting);
+												tmp1.X += _ZoomSetting / 2;
+												tmp1.Y += _ZoomSetting;
 												tmp2 = o[i].DrawPoint1;
-												tmp1.X += (float)(1f * _ZoomSetting);
-												tmp2.Y -= (float)(18f * _ZoomSetting);
+												tmp1.X += 1f * _ZoomSetting;
+												tmp2.Y -= 18f * _ZoomSetting;
 												tmp2.X = tmp1.X;
 												G.DrawLine(pObj, tmp1, tmp2);
-												tmp1.X -= (float)(19f * _ZoomSetting);
-												tmp1.Y -= (float)(19f * _ZoomSetting);
+												tmp1.X -= 19f * _ZoomSetting;
+												tmp1.Y -= 19f * _ZoomSetting;
 												G.DrawArc(pObj, tmp1.X, tmp1.Y,
-													(float)(19f * _ZoomSetting * 2), (float)(19f * _ZoomSetting * 2), 270f, 90f);
+													19f * _ZoomSetting * 2, 19f * _ZoomSetting * 2, 270f, 90f);
 												if (intTmp > 0) {
 													tmp1 = o[i].DrawPoint1;
 													tmp1.X = (tmp1.X + ((8f * _ZoomSetting) - ((charTmp.Length == 1) ? (4f * _ZoomSetting) : (f.Size - 2f * _ZoomSetting))));
-													tmp1.Y = ((float)(tmp1.Y + 1f * _ZoomSetting - f.Height));
+													tmp1.Y = tmp1.Y + 1f * _ZoomSetting - f.Height;
 													G.DrawString(charTmp, f, bObj, tmp1);
 												}
 											}
 										} else {
 											if ((o[i].Rotation & 8) > 0) {
 												tmp1 = o[i].DrawPoint1;
-												tmp1.X += (float)(_ZoomSetting / 2);
+												tmp1.X += _ZoomSetting / 2;
 												tmp2 = o[i].DrawPoint1;
-												tmp1.X += (float)(19f * _ZoomSetting);
-												tmp2.Y += (float)(19f * _ZoomSetting);
+												tmp1.X += 19f * _ZoomSetting;
+												tmp2.Y += 19f * _ZoomSetting;
 												tmp2.X = tmp1.X;
 												G.DrawLine(pObj, tmp1, tmp2);
-												tmp1.X -= (float)(19f * _ZoomSetting);
-												tmp1.Y -= (float)(19f * _ZoomSetting);
+												tmp1.X -= 19f * _ZoomSetting;
+												tmp1.Y -= 19f * _ZoomSetting;
 												G.DrawArc(pObj, tmp1.X, tmp1.Y,
-													(float)(19f * _ZoomSetting * 2), (float)(19f * _ZoomSetting * 2), 90f, 90f);
+													19f * _ZoomSetting * 2, 19f * _ZoomSetting * 2, 90f, 90f);
 												if (intTmp > 0) {
 													tmp1 = o[i].DrawPoint1;
 													tmp1.X = (tmp1.X + ((11f * _ZoomSetting) - ((charTmp.Length == 1) ? (4f * _ZoomSetting) : (f.Size - 2f * _ZoomSetting))));
@@ -605,16 +603,16 @@ namespace ProgJalsavo {
 												}
 											} else {
 												tmp1 = o[i].DrawPoint1;
-												tmp1.X += (float)(_ZoomSetting / 2);
+												tmp1.X += _ZoomSetting / 2;
 												tmp2 = o[i].DrawPoint1;
-												tmp1.X += (float)(1f * _ZoomSetting);
-												tmp2.Y += (float)(19f * _ZoomSetting);
+												tmp1.X += 1f * _ZoomSetting;
+												tmp2.Y += 19f * _ZoomSetting;
 												tmp2.X = tmp1.X;
 												G.DrawLine(pObj, tmp1, tmp2);
-												tmp1.X -= (float)(19f * _ZoomSetting);
-												tmp1.Y -= (float)(19f * _ZoomSetting);
+												tmp1.X -= 19f * _ZoomSetting;
+												tmp1.Y -= 19f * _ZoomSetting;
 												G.DrawArc(pObj, tmp1.X, tmp1.Y,
-													(float)(19f * _ZoomSetting * 2), (float)(19f * _ZoomSetting * 2), 0f, 90f);
+													19f * _ZoomSetting * 2, 19f * _ZoomSetting * 2, 0f, 90f);
 												if (intTmp > 0) {
 													tmp1 = o[i].DrawPoint1;
 													tmp1.X = (tmp1.X + ((9f * _ZoomSetting) - ((charTmp.Length == 1) ? (4f * _ZoomSetting) : (f.Size - 2f * _ZoomSetting))));
@@ -627,29 +625,29 @@ namespace ProgJalsavo {
 									break;
 								case TIPO_DISEGNO.Sensore:
 									tmp1 = o[i].DrawPoint1;
-									tmp1.Y += (float)(_ZoomSetting / 2);
-									G.DrawLine(pObj, (float)tmp1.X - 4f * _ZoomSetting, tmp1.Y,
-															(float)tmp1.X + 4f * _ZoomSetting, tmp1.Y);
-									G.DrawLine(pObj, (float)tmp1.X - 4f * _ZoomSetting, tmp1.Y + _ZoomSetting,
-															(float)tmp1.X + 4f * _ZoomSetting, tmp1.Y + _ZoomSetting);
-									G.DrawLine(pObj, (float)tmp1.X - 4f * _ZoomSetting, tmp1.Y - _ZoomSetting,
-															(float)tmp1.X - 3f * _ZoomSetting, tmp1.Y - _ZoomSetting);
-									G.DrawLine(pObj, (float)tmp1.X + 3f * _ZoomSetting, tmp1.Y - _ZoomSetting,
-															(float)tmp1.X + 4f * _ZoomSetting, tmp1.Y - _ZoomSetting);
-									G.DrawLine(pObj, (float)tmp1.X - 4f * _ZoomSetting, tmp1.Y + 2 * _ZoomSetting,
-															(float)tmp1.X + 4f * _ZoomSetting, tmp1.Y + 2 * _ZoomSetting);
-									G.DrawLine(pObj, (float)tmp1.X - 4f * _ZoomSetting, tmp1.Y - 2 * _ZoomSetting,
-															(float)tmp1.X - 3f * _ZoomSetting, tmp1.Y - 2 * _ZoomSetting);
-									G.DrawLine(pObj, (float)tmp1.X + 3f * _ZoomSetting, tmp1.Y - 2 * _ZoomSetting,
-															(float)tmp1.X + 4f * _ZoomSetting, tmp1.Y - 2 * _ZoomSetting);
-									G.DrawLine(pObj, (float)tmp1.X - 4f * _ZoomSetting, tmp1.Y + 3 * _ZoomSetting,
-															(float)tmp1.X + 4f * _ZoomSetting, tmp1.Y + 3 * _ZoomSetting);
-									G.DrawLine(pObj, (float)tmp1.X - 4f * _ZoomSetting, tmp1.Y - 3 * _ZoomSetting,
-															(float)tmp1.X + 4f * _ZoomSetting, tmp1.Y - 3 * _ZoomSetting);
-									G.DrawLine(pObj, (float)tmp1.X - 3f * _ZoomSetting, tmp1.Y + 4 * _ZoomSetting,
-															(float)tmp1.X + 3f * _ZoomSetting, tmp1.Y + 4 * _ZoomSetting);
-									G.DrawLine(pObj, (float)tmp1.X - 3f * _ZoomSetting, tmp1.Y - 4 * _ZoomSetting,
-															(float)tmp1.X + 3f * _ZoomSetting, tmp1.Y - 4 * _ZoomSetting);
+									tmp1.Y += _ZoomSetting / 2;
+									G.DrawLine(pObj, tmp1.X - 4f * _ZoomSetting, tmp1.Y,
+															tmp1.X + 4f * _ZoomSetting, tmp1.Y);
+									G.DrawLine(pObj, tmp1.X - 4f * _ZoomSetting, tmp1.Y + _ZoomSetting,
+															tmp1.X + 4f * _ZoomSetting, tmp1.Y + _ZoomSetting);
+									G.DrawLine(pObj, tmp1.X - 4f * _ZoomSetting, tmp1.Y - _ZoomSetting,
+															tmp1.X - 3f * _ZoomSetting, tmp1.Y - _ZoomSetting);
+									G.DrawLine(pObj, tmp1.X + 3f * _ZoomSetting, tmp1.Y - _ZoomSetting,
+															tmp1.X + 4f * _ZoomSetting, tmp1.Y - _ZoomSetting);
+									G.DrawLine(pObj, tmp1.X - 4f * _ZoomSetting, tmp1.Y + 2 * _ZoomSetting,
+															tmp1.X + 4f * _ZoomSetting, tmp1.Y + 2 * _ZoomSetting);
+									G.DrawLine(pObj, tmp1.X - 4f * _ZoomSetting, tmp1.Y - 2 * _ZoomSetting,
+															tmp1.X - 3f * _ZoomSetting, tmp1.Y - 2 * _ZoomSetting);
+									G.DrawLine(pObj, tmp1.X + 3f * _ZoomSetting, tmp1.Y - 2 * _ZoomSetting,
+															tmp1.X + 4f * _ZoomSetting, tmp1.Y - 2 * _ZoomSetting);
+									G.DrawLine(pObj, tmp1.X - 4f * _ZoomSetting, tmp1.Y + 3 * _ZoomSetting,
+															tmp1.X + 4f * _ZoomSetting, tmp1.Y + 3 * _ZoomSetting);
+									G.DrawLine(pObj, tmp1.X - 4f * _ZoomSetting, tmp1.Y - 3 * _ZoomSetting,
+															tmp1.X + 4f * _ZoomSetting, tmp1.Y - 3 * _ZoomSetting);
+									G.DrawLine(pObj, tmp1.X - 3f * _ZoomSetting, tmp1.Y + 4 * _ZoomSetting,
+															tmp1.X + 3f * _ZoomSetting, tmp1.Y + 4 * _ZoomSetting);
+									G.DrawLine(pObj, tmp1.X - 3f * _ZoomSetting, tmp1.Y - 4 * _ZoomSetting,
+															tmp1.X + 3f * _ZoomSetting, tmp1.Y - 4 * _ZoomSetting);
 									if (intTmp > 0) {
 										// The label corner follows Rotation 0..3. Values outside
 										// that range fall back to case 0, which places the label
@@ -677,29 +675,29 @@ namespace ProgJalsavo {
 									break;
 								case TIPO_DISEGNO.Luce:
 									tmp1 = o[i].DrawPoint1;
-									tmp1.Y += (float)(_ZoomSetting / 2);
-									G.DrawLine(pObj, (float)tmp1.X - 2f * _ZoomSetting, (float)tmp1.Y - 5f * _ZoomSetting,
-															(float)tmp1.X + 3f * _ZoomSetting, (float)tmp1.Y - 5f * _ZoomSetting);
-									G.DrawLine(pObj, (float)tmp1.X - 3 * _ZoomSetting, (float)tmp1.Y - 4f * _ZoomSetting,
-															(float)tmp1.X + 4 * _ZoomSetting, (float)tmp1.Y - 4f * _ZoomSetting);
-									G.DrawLine(pObj, (float)tmp1.X - 4 * _ZoomSetting, (float)tmp1.Y - 3f * _ZoomSetting,
-															(float)tmp1.X + 5 * _ZoomSetting, (float)tmp1.Y - 3f * _ZoomSetting);
-									G.DrawLine(pObj, (float)tmp1.X - 4 * _ZoomSetting, (float)tmp1.Y - 2f * _ZoomSetting,
-															(float)tmp1.X + 5 * _ZoomSetting, (float)tmp1.Y - 2f * _ZoomSetting);
-									G.DrawLine(pObj, (float)tmp1.X - 4 * _ZoomSetting, (float)tmp1.Y - 1f * _ZoomSetting,
-															(float)tmp1.X + 5 * _ZoomSetting, (float)tmp1.Y - 1f * _ZoomSetting);
-									G.DrawLine(pObj, (float)tmp1.X - 4 * _ZoomSetting, (float)tmp1.Y + 0f * _ZoomSetting,
-															(float)tmp1.X + 5 * _ZoomSetting, (float)tmp1.Y + 0f * _ZoomSetting);
-									G.DrawLine(pObj, (float)tmp1.X - 3 * _ZoomSetting, (float)tmp1.Y + 1f * _ZoomSetting,
-															(float)tmp1.X + 4 * _ZoomSetting, (float)tmp1.Y + 1f * _ZoomSetting);
-									G.DrawLine(pObj, (float)tmp1.X - 2 * _ZoomSetting, (float)tmp1.Y + 2 * _ZoomSetting,
-															(float)tmp1.X + 3f * _ZoomSetting, (float)tmp1.Y + 2 * _ZoomSetting);
-									G.DrawLine(pObj, (float)tmp1.X - 1 * _ZoomSetting, (float)tmp1.Y + 3 * _ZoomSetting,
-															(float)tmp1.X + 2f * _ZoomSetting, (float)tmp1.Y + 3 * _ZoomSetting);
-									G.DrawLine(pObj, (float)tmp1.X - 1 * _ZoomSetting, (float)tmp1.Y + 4 * _ZoomSetting,
-															(float)tmp1.X + 2f * _ZoomSetting, (float)tmp1.Y + 4 * _ZoomSetting);
-									G.DrawLine(pObj, (float)tmp1.X + 0 * _ZoomSetting, (float)tmp1.Y + 5f * _ZoomSetting,
-															(float)tmp1.X + 1 * _ZoomSetting, (float)tmp1.Y + 5f * _ZoomSetting);
+									tmp1.Y += _ZoomSetting / 2;
+									G.DrawLine(pObj, tmp1.X - 2f * _ZoomSetting, tmp1.Y - 5f * _ZoomSetting,
+															tmp1.X + 3f * _ZoomSetting, tmp1.Y - 5f * _ZoomSetting);
+									G.DrawLine(pObj, tmp1.X - 3 * _ZoomSetting, tmp1.Y - 4f * _ZoomSetting,
+															tmp1.X + 4 * _ZoomSetting, tmp1.Y - 4f * _ZoomSetting);
+									G.DrawLine(pObj, tmp1.X - 4 * _ZoomSetting, tmp1.Y - 3f * _ZoomSetting,
+															tmp1.X + 5 * _ZoomSetting, tmp1.Y - 3f * _ZoomSetting);
+									G.DrawLine(pObj, tmp1.X - 4 * _ZoomSetting, tmp1.Y - 2f * _ZoomSetting,
+															tmp1.X + 5 * _ZoomSetting, tmp1.Y - 2f * _ZoomSetting);
+									G.DrawLine(pObj, tmp1.X - 4 * _ZoomSetting, tmp1.Y - 1f * _ZoomSetting,
+															tmp1.X + 5 * _ZoomSetting, tmp1.Y - 1f * _ZoomSetting);
+									G.DrawLine(pObj, tmp1.X - 4 * _ZoomSetting, tmp1.Y + 0f * _ZoomSetting,
+															tmp1.X + 5 * _ZoomSetting, tmp1.Y + 0f * _ZoomSetting);
+									G.DrawLine(pObj, tmp1.X - 3 * _ZoomSetting, tmp1.Y + 1f * _ZoomSetting,
+															tmp1.X + 4 * _ZoomSetting, tmp1.Y + 1f * _ZoomSetting);
+									G.DrawLine(pObj, tmp1.X - 2 * _ZoomSetting, tmp1.Y + 2 * _ZoomSetting,
+															tmp1.X + 3f * _ZoomSetting, tmp1.Y + 2 * _ZoomSetting);
+									G.DrawLine(pObj, tmp1.X - 1 * _ZoomSetting, tmp1.Y + 3 * _ZoomSetting,
+															tmp1.X + 2f * _ZoomSetting, tmp1.Y + 3 * _ZoomSetting);
+									G.DrawLine(pObj, tmp1.X - 1 * _ZoomSetting, tmp1.Y + 4 * _ZoomSetting,
+															tmp1.X + 2f * _ZoomSetting, tmp1.Y + 4 * _ZoomSetting);
+									G.DrawLine(pObj, tmp1.X + 0 * _ZoomSetting, tmp1.Y + 5f * _ZoomSetting,
+															tmp1.X + 1 * _ZoomSetting, tmp1.Y + 5f * _ZoomSetting);
 									if (intTmp > 0) {
 										switch (o[i].Rotation) {
 											case 2:
@@ -724,8 +722,8 @@ namespace ProgJalsavo {
 									break;
 								case TIPO_DISEGNO.Altro:
 									tmp1 = o[i].DrawPoint1;
-									G.FillEllipse(bObj, (float)tmp1.X - 4f * _ZoomSetting, (float)tmp1.Y - 4f * _ZoomSetting,
-															(float)8f * _ZoomSetting, (float)8f * _ZoomSetting);
+									G.FillEllipse(bObj, tmp1.X - 4f * _ZoomSetting, tmp1.Y - 4f * _ZoomSetting,
+															8f * _ZoomSetting, 8f * _ZoomSetting);
 									if (intTmp > 0) {
 										switch (o[i].Rotation) {
 											case 2:
@@ -826,8 +824,8 @@ namespace ProgJalsavo {
 			tmp.Y1 = (short)Math.Round(point1.Y / _ZoomSetting);
 			tmp.X2 = (short)Math.Round(point2.X / _ZoomSetting);
 			tmp.Y2 = (short)Math.Round(point2.Y / _ZoomSetting);
-			tmp.DrawPoint1 = new PointF((tmp.X1 * _ZoomSetting), (tmp.Y1 * _ZoomSetting));
-			tmp.DrawPoint2 = new PointF((tmp.X2 * _ZoomSetting), (tmp.Y2 * _ZoomSetting));
+			tmp.DrawPoint1 = new PointF(tmp.X1 * _ZoomSetting, tmp.Y1 * _ZoomSetting);
+			tmp.DrawPoint2 = new PointF(tmp.X2 * _ZoomSetting, tmp.Y2 * _ZoomSetting);
 			tmp.Rotation = 0;
 			tmp.Zone = 0;
 			tmp.Command = 0;
@@ -852,8 +850,8 @@ namespace ProgJalsavo {
 			tmp.Y1 = (short)point1.Y;
 			tmp.X2 = (short)point2.X;
 			tmp.Y2 = (short)point2.Y;
-			tmp.DrawPoint1 = new PointF((tmp.X1 * _ZoomSetting / 1), (tmp.Y1 * _ZoomSetting / 1));
-			tmp.DrawPoint2 = new PointF((tmp.X2 * _ZoomSetting / 1), (tmp.Y2 * _ZoomSetting / 1));
+			tmp.DrawPoint1 = new PointF(tmp.X1 * _ZoomSetting, tmp.Y1 * _ZoomSetting);
+			tmp.DrawPoint2 = new PointF(tmp.X2 * _ZoomSetting, tmp.Y2 * _ZoomSetting);
 			tmp.Rotation = 0;
 			tmp.Zone = 0;
 			tmp.Command = 0;
@@ -881,7 +879,7 @@ namespace ProgJalsavo {
 			// wall pen width.
 			GraphicsPath path = new GraphicsPath();
 			path.AddLine(x1, y1, x2, y2);
-			if (path.IsOutlineVisible(point, new Pen(Color.White, (float)(_ZoomSetting * 3)))) {
+			if (path.IsOutlineVisible(point, new Pen(Color.White, _ZoomSetting * 3))) {
 				path.Dispose();
 				return true;
 			}
@@ -994,10 +992,10 @@ namespace ProgJalsavo {
 						_objSel = i;
 						break;
 					} else if (((objs[i].Id == TIPO_DISEGNO.Sensore) || (objs[i].Id == TIPO_DISEGNO.Luce) || (objs[i].Id == TIPO_DISEGNO.Altro))
-						&& ((point.X >= ((int)(objs[i].DrawPoint1.X - (float)(_ZoomSetting * 5))))
-						&& (point.X <= ((int)(objs[i].DrawPoint1.X + (float)(_ZoomSetting * 5))))
-						&& (point.Y >= ((int)(objs[i].DrawPoint1.Y - (float)(_ZoomSetting * 5))))
-						&& (point.Y <= ((int)(objs[i].DrawPoint1.Y + (float)(_ZoomSetting * 5)))))) {
+						&& ((point.X >= ((int)(objs[i].DrawPoint1.X - _ZoomSetting * 5)))
+						&& (point.X <= ((int)(objs[i].DrawPoint1.X + _ZoomSetting * 5)))
+						&& (point.Y >= ((int)(objs[i].DrawPoint1.Y - _ZoomSetting * 5)))
+						&& (point.Y <= ((int)(objs[i].DrawPoint1.Y + _ZoomSetting * 5))))) {
 
 						_objSel = i;
 						break;
@@ -1032,10 +1030,10 @@ namespace ProgJalsavo {
 						if (iobj == -1) { return i; }
 						if (iobj == i) { return i; }
 					} else if (((objs[i].Id == TIPO_DISEGNO.Sensore) || (objs[i].Id == TIPO_DISEGNO.Luce) || (objs[i].Id == TIPO_DISEGNO.Altro))
-						&& ((point.X >= ((int)(objs[i].DrawPoint1.X - (float)(_ZoomSetting * 5))))
-						&& (point.X <= ((int)(objs[i].DrawPoint1.X + (float)(_ZoomSetting * 5))))
-						&& (point.Y >= ((int)(objs[i].DrawPoint1.Y - (float)(_ZoomSetting * 5))))
-						&& (point.Y <= ((int)(objs[i].DrawPoint1.Y + (float)(_ZoomSetting * 5)))))) {
+						&& ((point.X >= ((int)(objs[i].DrawPoint1.X - _ZoomSetting * 5)))
+						&& (point.X <= ((int)(objs[i].DrawPoint1.X + _ZoomSetting * 5)))
+						&& (point.Y >= ((int)(objs[i].DrawPoint1.Y - _ZoomSetting * 5)))
+						&& (point.Y <= ((int)(objs[i].DrawPoint1.Y + _ZoomSetting * 5))))) {
 
 						if (iobj == -1) { return i; }
 						if (iobj == i) { return i; }
@@ -1093,7 +1091,7 @@ namespace ProgJalsavo {
 					// Line end handles are short diagonals widened to 5 cells around each
 					// endpoint: 1 for the first point, 2 for the second.
 					path.AddLine((x1 - _ZoomSetting), (y1 - _ZoomSetting), (x1 + _ZoomSetting), (y1 + _ZoomSetting));
-					if (path.IsOutlineVisible(point, new Pen(Color.White, (float)(_ZoomSetting * 5)))) {
+					if (path.IsOutlineVisible(point, new Pen(Color.White, _ZoomSetting * 5))) {
 						path.Dispose();
 						return 1;
 					}
@@ -1102,7 +1100,7 @@ namespace ProgJalsavo {
 					y2 = (int)objs[iobj].DrawPoint2.Y;
 					path = new GraphicsPath();
 					path.AddLine((x2 - _ZoomSetting), (y2 - _ZoomSetting), (x2 + _ZoomSetting), (y2 + _ZoomSetting));
-					if (path.IsOutlineVisible(point, new Pen(Color.White, (float)(_ZoomSetting * 5)))) {
+					if (path.IsOutlineVisible(point, new Pen(Color.White, _ZoomSetting * 5))) {
 						path.Dispose();
 						return 2;
 					}
@@ -1168,8 +1166,8 @@ namespace ProgJalsavo {
 				tmp.Y1 = (short)Math.Round(point1.Y / _ZoomSetting);
 				tmp.X2 = (short)Math.Round(point2.X / _ZoomSetting);
 				tmp.Y2 = (short)Math.Round(point2.Y / _ZoomSetting);
-				tmp.DrawPoint1 = new PointF((tmp.X1 * _ZoomSetting), (tmp.Y1 * _ZoomSetting));
-				tmp.DrawPoint2 = new PointF((tmp.X2 * _ZoomSetting), (tmp.Y2 * _ZoomSetting));
+				tmp.DrawPoint1 = new PointF(tmp.X1 * _ZoomSetting, tmp.Y1 * _ZoomSetting);
+				tmp.DrawPoint2 = new PointF(tmp.X2 * _ZoomSetting, tmp.Y2 * _ZoomSetting);
 				// Line and area items are stored only if the move leaves them at least one cell
 				// long. Point items are always stored.
 				if ((Math.Abs(tmp.X1 - tmp.X2) >= 1) || (Math.Abs(tmp.Y1 - tmp.Y2) >= 1) ||

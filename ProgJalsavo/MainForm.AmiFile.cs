@@ -821,12 +821,12 @@ namespace ProgJalsavo
 
                 if (dp == null) return false;
 
-                // The zone flags are adjusted before the CopyTo between dp_backup and dp, so that
+                // The zone flags are adjusted before the CopyFrom between dp_backup and dp, so that
                 // copy works on the checked flags.
                 checkProgrammingFile();
 
                 dp_backup = new DataProgramming();
-                dp_backup.CopyTo(dp);
+                dp_backup.CopyFrom(dp);
 
                 return true;
             }
@@ -1065,7 +1065,7 @@ namespace ProgJalsavo
                 }
 
                 // Reached whether or not the file existed.
-                dp_backup.CopyTo(dp);
+                dp_backup.CopyFrom(dp);
                 CheckDataProgrammingChange();
             }
             catch (Exception e) {
@@ -1168,7 +1168,7 @@ namespace ProgJalsavo
             if (iMap != iPiantina)
             {
                 iPiantina = iMap;
-                loadObjPiantina((int)iMap);
+                loadObjPiantina(iMap);
             }
         }
 

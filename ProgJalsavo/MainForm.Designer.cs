@@ -638,7 +638,7 @@ namespace ProgJalsavo
 			this.TSButtonHelp.Size = new System.Drawing.Size(57, 38);
 			this.TSButtonHelp.Text = "Manuale";
 			this.TSButtonHelp.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
-			this.TSButtonHelp.Click += new System.EventHandler(this.TSButtonHelp_Click_1);
+			this.TSButtonHelp.Click += new System.EventHandler(this.TSButtonHelp_Click);
 			// 
 			// TSButtonInfo
 			// 
@@ -649,7 +649,7 @@ namespace ProgJalsavo
 			this.TSButtonInfo.Size = new System.Drawing.Size(49, 38);
 			this.TSButtonInfo.Text = "  Info  ";
 			this.TSButtonInfo.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
-			this.TSButtonInfo.Click += new System.EventHandler(this.TSButtonHelp_Click);
+			this.TSButtonInfo.Click += new System.EventHandler(this.TSButtonInfo_Click);
 			// 
 			// toolStripSeparator1
 			// 

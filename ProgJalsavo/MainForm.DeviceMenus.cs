@@ -215,8 +215,7 @@ namespace ProgJalsavo
 			   					
 					Microsoft.Win32.RegistryKey registryKey = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(strRegistryKey, true);
 					
-					string Key = "Serial Port";
-					registryKey.SetValue(Key, m_PortaSeriale);
+					registryKey.SetValue("Serial Port", m_PortaSeriale);
 					registryKey.Close();
 				}
 			} else {
@@ -226,18 +225,16 @@ namespace ProgJalsavo
 		
 		void MainForm_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
 		{
-			// 46 is the key value of Delete. It only deletes when Cancella is enabled and an
-			// object is selected.
-			const int PUNTO = 46;
+			// Delete only deletes when Cancella is enabled and an object is selected.
 			PointF p1, p2;
 			
 			switch(e.KeyValue){
-					case PUNTO: //Elimina
+					case (int)Keys.Delete: //Elimina
 	 					if (Cancella.Enabled && PnlJalsavo.objSel >= 0)
 	 						Cancella.PerformClick();
 						break;
 						
-					case 27: //esc
+					case (int)Keys.Escape: //esc
 						checkButtonPressed(null);
 						PnlJalsavo.DeSelObjs();
 						viewObjSel(false);
@@ -248,25 +245,24 @@ namespace ProgJalsavo
 						break;
 					default:
 						
-						// Key values 37 to 40 are Left, Up, Right and Down. Each press moves both
-						// corners by ZoomSetting.
-						if (PnlJalsavo.objSel >= 0 && (e.KeyValue >= 37 && e.KeyValue <= 40)){
+						// The arrow keys, Left to Down, move both corners by ZoomSetting.
+						if (PnlJalsavo.objSel >= 0 && (e.KeyValue >= (int)Keys.Left && e.KeyValue <= (int)Keys.Down)){
 							p1 = PnlJalsavo[PnlJalsavo.objSel].DrawPoint1;
 							p2 = PnlJalsavo[PnlJalsavo.objSel].DrawPoint2;
 							switch (e.KeyValue){
-								case 37:
+								case (int)Keys.Left:
 									p1.X -= PnlJalsavo.ZoomSetting;
 									p2.X -= PnlJalsavo.ZoomSetting;
 									break;
-								case 38:
+								case (int)Keys.Up:
 									p1.Y -= PnlJalsavo.ZoomSetting;
 									p2.Y -= PnlJalsavo.ZoomSetting;
 									break;
-								case 39:
+								case (int)Keys.Right:
 									p1.X += PnlJalsavo.ZoomSetting;
 									p2.X += PnlJalsavo.ZoomSetting;
 									break;
-								case 40:
+								case (int)Keys.Down:
 									p1.Y += PnlJalsavo.ZoomSetting;
 									p2.Y += PnlJalsavo.ZoomSetting;
 									break;
@@ -385,8 +381,7 @@ namespace ProgJalsavo
 			LoadProfileSetting(Language);
 			Microsoft.Win32.RegistryKey registryKey = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(strRegistryKey, true);
 			
-			string Key = "Language";
-			registryKey.SetValue(Key, Language.ToString());
+			registryKey.SetValue("Language", Language.ToString());
 			registryKey.Flush();
 			registryKey.Close();
 			SetLanguageSettings();

@@ -39,15 +39,14 @@ namespace ProgJalsavo
                                 m_point2 = PnlJalsavo[PnlJalsavo.objSel].DrawPoint2;
 
                                 // Offsets are in unzoomed units: the factor is multiplied by
-                                // ZoomSetting before the float cast. At ZoomSetting 1.5, a 19
-                                // becomes 28.5.
-                                m_point1.X -= (float)(19 * PnlJalsavo.ZoomSetting);
-                                m_point2.X -= (float)(19 * PnlJalsavo.ZoomSetting);
+                                // ZoomSetting. At ZoomSetting 1.5, a 19 becomes 28.5.
+                                m_point1.X -= 19 * PnlJalsavo.ZoomSetting;
+                                m_point2.X -= 19 * PnlJalsavo.ZoomSetting;
 
                                 if ((PnlJalsavo[PnlJalsavo.objSel].Rotation & 8) == 0)
                                 {
-                                    m_point1.Y += (float)PnlJalsavo.ZoomSetting;
-                                    m_point2.Y += (float)PnlJalsavo.ZoomSetting;
+                                    m_point1.Y += PnlJalsavo.ZoomSetting;
+                                    m_point2.Y += PnlJalsavo.ZoomSetting;
                                 }
 
                                 // Both points shift by the same amount, so the door is moved, not
@@ -64,21 +63,21 @@ namespace ProgJalsavo
 
                                 if ((PnlJalsavo[PnlJalsavo.objSel].Rotation & 8) > 0)
                                 {
-                                    m_point1.Y += (float)(19 * PnlJalsavo.ZoomSetting);
-                                    m_point2.Y += (float)(19 * PnlJalsavo.ZoomSetting);
+                                    m_point1.Y += 19 * PnlJalsavo.ZoomSetting;
+                                    m_point2.Y += 19 * PnlJalsavo.ZoomSetting;
                                 }
                                 else
                                 {
-                                    m_point1.X -= (float)(1 * PnlJalsavo.ZoomSetting);
-                                    m_point2.X -= (float)(1 * PnlJalsavo.ZoomSetting);
-                                    m_point1.Y += (float)(20 * PnlJalsavo.ZoomSetting);
-                                    m_point2.Y += (float)(20 * PnlJalsavo.ZoomSetting);
+                                    m_point1.X -= 1 * PnlJalsavo.ZoomSetting;
+                                    m_point2.X -= 1 * PnlJalsavo.ZoomSetting;
+                                    m_point1.Y += 20 * PnlJalsavo.ZoomSetting;
+                                    m_point2.Y += 20 * PnlJalsavo.ZoomSetting;
                                 }
 
                                 PnlJalsavo.MoveSelObjs(m_point1, m_point2);
                                 // Rotation & 8 never has bit 1, so adding 1 sets it: 12 → 9, 4 →
                                 // 1.
-                                PnlJalsavo.RotateSelObjs((short)((short)(PnlJalsavo[PnlJalsavo.objSel].Rotation & (byte)8) + (byte)1));
+                                PnlJalsavo.RotateSelObjs((short)((PnlJalsavo[PnlJalsavo.objSel].Rotation & 8) + 1));
                             }
                         }
                         else
@@ -90,23 +89,23 @@ namespace ProgJalsavo
 
                                 if ((PnlJalsavo[PnlJalsavo.objSel].Rotation & 8) > 0)
                                 {
-                                    m_point1.X += (float)(18 * PnlJalsavo.ZoomSetting);
-                                    m_point2.X += (float)(18 * PnlJalsavo.ZoomSetting);
-                                    m_point1.Y -= (float)(20 * PnlJalsavo.ZoomSetting);
-                                    m_point2.Y -= (float)(20 * PnlJalsavo.ZoomSetting);
+                                    m_point1.X += 18 * PnlJalsavo.ZoomSetting;
+                                    m_point2.X += 18 * PnlJalsavo.ZoomSetting;
+                                    m_point1.Y -= 20 * PnlJalsavo.ZoomSetting;
+                                    m_point2.Y -= 20 * PnlJalsavo.ZoomSetting;
                                 }
                                 else
                                 {
-                                    m_point1.X += (float)(20 * PnlJalsavo.ZoomSetting);
-                                    m_point2.X += (float)(20 * PnlJalsavo.ZoomSetting);
-                                    m_point1.Y -= (float)(19 * PnlJalsavo.ZoomSetting);
-                                    m_point2.Y -= (float)(19 * PnlJalsavo.ZoomSetting);
+                                    m_point1.X += 20 * PnlJalsavo.ZoomSetting;
+                                    m_point2.X += 20 * PnlJalsavo.ZoomSetting;
+                                    m_point1.Y -= 19 * PnlJalsavo.ZoomSetting;
+                                    m_point2.Y -= 19 * PnlJalsavo.ZoomSetting;
                                 }
 
                                 PnlJalsavo.MoveSelObjs(m_point1, m_point2);
                                 // Bit 1 is set on this path, so the XOR keeps it while flipping
                                 // bit 8: 9 → 7, 1 → 15.
-                                PnlJalsavo.RotateSelObjs((short)((short)(PnlJalsavo[PnlJalsavo.objSel].Rotation ^ (byte)8) | (byte)4 | (byte)2));
+                                PnlJalsavo.RotateSelObjs((short)((PnlJalsavo[PnlJalsavo.objSel].Rotation ^ 8) | 4 | 2));
                             }
                             else
                             {
@@ -115,22 +114,22 @@ namespace ProgJalsavo
 
                                 if ((PnlJalsavo[PnlJalsavo.objSel].Rotation & 8) == 0)
                                 {
-                                    m_point1.X += (float)PnlJalsavo.ZoomSetting;
-                                    m_point2.X += (float)PnlJalsavo.ZoomSetting;
+                                    m_point1.X += PnlJalsavo.ZoomSetting;
+                                    m_point2.X += PnlJalsavo.ZoomSetting;
 
                                     PnlJalsavo.MoveSelObjs(m_point1, m_point2);
                                 }
                                 else
                                 {
-                                    m_point1.Y -= (float)PnlJalsavo.ZoomSetting;
-                                    m_point2.Y -= (float)PnlJalsavo.ZoomSetting;
+                                    m_point1.Y -= PnlJalsavo.ZoomSetting;
+                                    m_point2.Y -= PnlJalsavo.ZoomSetting;
 
                                     PnlJalsavo.MoveSelObjs(m_point1, m_point2);
                                 }
 
                                 // Flips bit 8 and sets bit 4, keeping bit 2 if present: 0 → 12, 8
                                 // → 4.
-                                PnlJalsavo.RotateSelObjs((short)((short)(PnlJalsavo[PnlJalsavo.objSel].Rotation ^ (byte)8) | 4));
+                                PnlJalsavo.RotateSelObjs((short)((PnlJalsavo[PnlJalsavo.objSel].Rotation ^ 8) | 4));
                             }
                         }
                     }
@@ -146,7 +145,7 @@ namespace ProgJalsavo
                             // nudges in the bit-4-clear branch read the already flipped bit 8.
                             // Rotation 0 becomes 8 and X moves +ZoomSetting. Rotation 8 becomes 0
                             // and X moves -ZoomSetting, so mirroring twice cancels.
-                            PnlJalsavo.RotateSelObjs((short)(PnlJalsavo[PnlJalsavo.objSel].Rotation ^ (byte)8));
+                            PnlJalsavo.RotateSelObjs((short)(PnlJalsavo[PnlJalsavo.objSel].Rotation ^ 8));
                         }
 
                         // XOR with 8 leaves bit 4 as it was, so this test is the exact opposite of
@@ -162,57 +161,57 @@ namespace ProgJalsavo
                                 {
                                     if ((PnlJalsavo[PnlJalsavo.objSel].Rotation & 8) > 0)
                                     {
-                                        m_point1.X -= (float)(20 * PnlJalsavo.ZoomSetting);
-                                        m_point2.X -= (float)(20 * PnlJalsavo.ZoomSetting);
+                                        m_point1.X -= 20 * PnlJalsavo.ZoomSetting;
+                                        m_point2.X -= 20 * PnlJalsavo.ZoomSetting;
                                     }
                                     else
                                     {
-                                        m_point1.X -= (float)(19 * PnlJalsavo.ZoomSetting);
-                                        m_point2.X -= (float)(19 * PnlJalsavo.ZoomSetting);
+                                        m_point1.X -= 19 * PnlJalsavo.ZoomSetting;
+                                        m_point2.X -= 19 * PnlJalsavo.ZoomSetting;
 
-                                        m_point1.Y += (float)(1 * PnlJalsavo.ZoomSetting);
-                                        m_point2.Y += (float)(1 * PnlJalsavo.ZoomSetting);
+                                        m_point1.Y += 1 * PnlJalsavo.ZoomSetting;
+                                        m_point2.Y += 1 * PnlJalsavo.ZoomSetting;
                                     }
                                 }
                                 else
                                 {
                                     if ((PnlJalsavo[PnlJalsavo.objSel].Rotation & 8) > 0)
                                     {
-                                        m_point1.X -= (float)(20 * PnlJalsavo.ZoomSetting);
-                                        m_point2.X -= (float)(20 * PnlJalsavo.ZoomSetting);
+                                        m_point1.X -= 20 * PnlJalsavo.ZoomSetting;
+                                        m_point2.X -= 20 * PnlJalsavo.ZoomSetting;
                                     }
                                     else
                                     {
-                                        m_point1.X -= (float)(19 * PnlJalsavo.ZoomSetting);
-                                        m_point2.X -= (float)(19 * PnlJalsavo.ZoomSetting);
+                                        m_point1.X -= 19 * PnlJalsavo.ZoomSetting;
+                                        m_point2.X -= 19 * PnlJalsavo.ZoomSetting;
                                     }
                                 }
 
                                 PnlJalsavo.MoveSelObjs(m_point1, m_point2);
                                 // 6 → 4 after X -19 units, and 14 → 12 after X -20 units. The
                                 // opposite branch adds the same amount for 4 → 6 and 12 → 14.
-                                PnlJalsavo.RotateSelObjs((short)((short)(PnlJalsavo[PnlJalsavo.objSel].Rotation & (byte)8) | (byte)4));
+                                PnlJalsavo.RotateSelObjs((short)((PnlJalsavo[PnlJalsavo.objSel].Rotation & 8) | 4));
                             }
                             else
                             {
                                 if ((PnlJalsavo[PnlJalsavo.objSel].Rotation & 1) > 0)
                                 {
-                                    m_point1.X += (float)(20 * PnlJalsavo.ZoomSetting);
-                                    m_point2.X += (float)(20 * PnlJalsavo.ZoomSetting);
+                                    m_point1.X += 20 * PnlJalsavo.ZoomSetting;
+                                    m_point2.X += 20 * PnlJalsavo.ZoomSetting;
                                 }
                                 else if ((PnlJalsavo[PnlJalsavo.objSel].Rotation & 8) > 0)
                                 {
-                                    m_point1.X += (float)(20 * PnlJalsavo.ZoomSetting);
-                                    m_point2.X += (float)(20 * PnlJalsavo.ZoomSetting);
+                                    m_point1.X += 20 * PnlJalsavo.ZoomSetting;
+                                    m_point2.X += 20 * PnlJalsavo.ZoomSetting;
                                 }
                                 else
                                 {
-                                    m_point1.X += (float)(19 * PnlJalsavo.ZoomSetting);
-                                    m_point2.X += (float)(19 * PnlJalsavo.ZoomSetting);
+                                    m_point1.X += 19 * PnlJalsavo.ZoomSetting;
+                                    m_point2.X += 19 * PnlJalsavo.ZoomSetting;
                                 }
 
                                 PnlJalsavo.MoveSelObjs(m_point1, m_point2);
-                                PnlJalsavo.RotateSelObjs((short)((short)(PnlJalsavo[PnlJalsavo.objSel].Rotation & (byte)8) | (byte)4 | (byte)2));
+                                PnlJalsavo.RotateSelObjs((short)((PnlJalsavo[PnlJalsavo.objSel].Rotation & 8) | 4 | 2));
                             }
                         }
                         else
@@ -224,8 +223,8 @@ namespace ProgJalsavo
                                     m_point1 = PnlJalsavo[PnlJalsavo.objSel].DrawPoint1;
                                     m_point2 = PnlJalsavo[PnlJalsavo.objSel].DrawPoint2;
 
-                                    m_point1.X += (float)PnlJalsavo.ZoomSetting;
-                                    m_point2.X += (float)PnlJalsavo.ZoomSetting;
+                                    m_point1.X += PnlJalsavo.ZoomSetting;
+                                    m_point2.X += PnlJalsavo.ZoomSetting;
 
                                     PnlJalsavo.MoveSelObjs(m_point1, m_point2);
                                 }
@@ -234,8 +233,8 @@ namespace ProgJalsavo
                                     m_point1 = PnlJalsavo[PnlJalsavo.objSel].DrawPoint1;
                                     m_point2 = PnlJalsavo[PnlJalsavo.objSel].DrawPoint2;
 
-                                    m_point1.X -= (float)PnlJalsavo.ZoomSetting;
-                                    m_point2.X -= (float)PnlJalsavo.ZoomSetting;
+                                    m_point1.X -= PnlJalsavo.ZoomSetting;
+                                    m_point2.X -= PnlJalsavo.ZoomSetting;
 
                                     PnlJalsavo.MoveSelObjs(m_point1, m_point2);
                                 }
@@ -245,8 +244,8 @@ namespace ProgJalsavo
                                 m_point1 = PnlJalsavo[PnlJalsavo.objSel].DrawPoint1;
                                 m_point2 = PnlJalsavo[PnlJalsavo.objSel].DrawPoint2;
 
-                                m_point1.X += (float)PnlJalsavo.ZoomSetting;
-                                m_point2.X += (float)PnlJalsavo.ZoomSetting;
+                                m_point1.X += PnlJalsavo.ZoomSetting;
+                                m_point2.X += PnlJalsavo.ZoomSetting;
 
                                 PnlJalsavo.MoveSelObjs(m_point1, m_point2);
                             }
@@ -255,8 +254,8 @@ namespace ProgJalsavo
                                 m_point1 = PnlJalsavo[PnlJalsavo.objSel].DrawPoint1;
                                 m_point2 = PnlJalsavo[PnlJalsavo.objSel].DrawPoint2;
 
-                                m_point1.X -= (float)PnlJalsavo.ZoomSetting;
-                                m_point2.X -= (float)PnlJalsavo.ZoomSetting;
+                                m_point1.X -= PnlJalsavo.ZoomSetting;
+                                m_point2.X -= PnlJalsavo.ZoomSetting;
 
                                 PnlJalsavo.MoveSelObjs(m_point1, m_point2);
                             }
@@ -275,18 +274,18 @@ namespace ProgJalsavo
                                 m_point1 = PnlJalsavo[PnlJalsavo.objSel].DrawPoint1;
                                 m_point2 = PnlJalsavo[PnlJalsavo.objSel].DrawPoint2;
 
-                                m_point1.X -= (float)(19 * PnlJalsavo.ZoomSetting);
-                                m_point2.X -= (float)(19 * PnlJalsavo.ZoomSetting);
-                                m_point1.Y += (float)(19 * PnlJalsavo.ZoomSetting);
-                                m_point2.Y += (float)(19 * PnlJalsavo.ZoomSetting);
+                                m_point1.X -= 19 * PnlJalsavo.ZoomSetting;
+                                m_point2.X -= 19 * PnlJalsavo.ZoomSetting;
+                                m_point1.Y += 19 * PnlJalsavo.ZoomSetting;
+                                m_point2.Y += 19 * PnlJalsavo.ZoomSetting;
 
                                 PnlJalsavo.MoveSelObjs(m_point1, m_point2);
-                                PnlJalsavo.RotateSelObjs((short)((short)(PnlJalsavo[PnlJalsavo.objSel].Rotation & (byte)8) | (byte)1));
+                                PnlJalsavo.RotateSelObjs((short)((PnlJalsavo[PnlJalsavo.objSel].Rotation & 8) | 1));
                             }
                             else
                             {
                                 // 4 → 0, or 12 → 8, with no move.
-                                PnlJalsavo.RotateSelObjs((short)(PnlJalsavo[PnlJalsavo.objSel].Rotation & (byte)8));
+                                PnlJalsavo.RotateSelObjs((short)(PnlJalsavo[PnlJalsavo.objSel].Rotation & 8));
                             }
                         }
                         else
@@ -296,22 +295,22 @@ namespace ProgJalsavo
                                 m_point1 = PnlJalsavo[PnlJalsavo.objSel].DrawPoint1;
                                 m_point2 = PnlJalsavo[PnlJalsavo.objSel].DrawPoint2;
 
-                                m_point1.Y -= (float)(19 * PnlJalsavo.ZoomSetting);
-                                m_point2.Y -= (float)(19 * PnlJalsavo.ZoomSetting);
+                                m_point1.Y -= 19 * PnlJalsavo.ZoomSetting;
+                                m_point2.Y -= 19 * PnlJalsavo.ZoomSetting;
 
                                 PnlJalsavo.MoveSelObjs(m_point1, m_point2);
-                                PnlJalsavo.RotateSelObjs((short)((short)(PnlJalsavo[PnlJalsavo.objSel].Rotation & (byte)8) | (byte)4));
+                                PnlJalsavo.RotateSelObjs((short)((PnlJalsavo[PnlJalsavo.objSel].Rotation & 8) | 4));
                             }
                             else
                             {
                                 m_point1 = PnlJalsavo[PnlJalsavo.objSel].DrawPoint1;
                                 m_point2 = PnlJalsavo[PnlJalsavo.objSel].DrawPoint2;
 
-                                m_point1.X += (float)(19 * PnlJalsavo.ZoomSetting);
-                                m_point2.X += (float)(19 * PnlJalsavo.ZoomSetting);
+                                m_point1.X += 19 * PnlJalsavo.ZoomSetting;
+                                m_point2.X += 19 * PnlJalsavo.ZoomSetting;
 
                                 PnlJalsavo.MoveSelObjs(m_point1, m_point2);
-                                PnlJalsavo.RotateSelObjs((short)((short)(PnlJalsavo[PnlJalsavo.objSel].Rotation & (byte)8) | (byte)4 | (byte)2));
+                                PnlJalsavo.RotateSelObjs((short)((PnlJalsavo[PnlJalsavo.objSel].Rotation & 8) | 4 | 2));
                             }
                         }
                     }
@@ -327,7 +326,7 @@ namespace ProgJalsavo
                             // follow the new bit 8: 4 → 12 with Y +ZoomSetting, and 12 → 4 with Y
                             // -ZoomSetting. 6 → 14 moves both X and Y by +ZoomSetting, and 14 → 6
                             // moves them back.
-                            PnlJalsavo.RotateSelObjs((short)(PnlJalsavo[PnlJalsavo.objSel].Rotation ^ (byte)8));
+                            PnlJalsavo.RotateSelObjs((short)(PnlJalsavo[PnlJalsavo.objSel].Rotation ^ 8));
                         }
 
                         if ((PnlJalsavo[PnlJalsavo.objSel].Rotation & 4) == 0)
@@ -339,40 +338,40 @@ namespace ProgJalsavo
                             {
                                 if ((PnlJalsavo[PnlJalsavo.objSel].Rotation & 8) > 0)
                                 {
-                                    m_point1.Y -= (float)(19 * PnlJalsavo.ZoomSetting);
-                                    m_point2.Y -= (float)(19 * PnlJalsavo.ZoomSetting);
+                                    m_point1.Y -= 19 * PnlJalsavo.ZoomSetting;
+                                    m_point2.Y -= 19 * PnlJalsavo.ZoomSetting;
 
                                     PnlJalsavo.MoveSelObjs(m_point1, m_point2);
-                                    PnlJalsavo.RotateSelObjs((short)(PnlJalsavo[PnlJalsavo.objSel].Rotation & (byte)8));
+                                    PnlJalsavo.RotateSelObjs((short)(PnlJalsavo[PnlJalsavo.objSel].Rotation & 8));
                                 }
                                 else
                                 {
-                                    m_point1.Y -= (float)(19 * PnlJalsavo.ZoomSetting);
-                                    m_point2.Y -= (float)(19 * PnlJalsavo.ZoomSetting);
+                                    m_point1.Y -= 19 * PnlJalsavo.ZoomSetting;
+                                    m_point2.Y -= 19 * PnlJalsavo.ZoomSetting;
 
                                     PnlJalsavo.MoveSelObjs(m_point1, m_point2);
-                                    PnlJalsavo.RotateSelObjs((short)(PnlJalsavo[PnlJalsavo.objSel].Rotation & (byte)8));
+                                    PnlJalsavo.RotateSelObjs((short)(PnlJalsavo[PnlJalsavo.objSel].Rotation & 8));
                                 }
                             }
                             else
                             {
                                 if ((PnlJalsavo[PnlJalsavo.objSel].Rotation & 8) > 0)
                                 {
-                                    m_point1.Y += (float)(19 * PnlJalsavo.ZoomSetting);
-                                    m_point2.Y += (float)(19 * PnlJalsavo.ZoomSetting);
+                                    m_point1.Y += 19 * PnlJalsavo.ZoomSetting;
+                                    m_point2.Y += 19 * PnlJalsavo.ZoomSetting;
 
                                     PnlJalsavo.MoveSelObjs(m_point1, m_point2);
                                     // Keeps bit 2 and bit 8 and adds bit 1, while the branch below
                                     // rebuilds the value from bit 8 alone.
-                                    PnlJalsavo.RotateSelObjs((short)(PnlJalsavo[PnlJalsavo.objSel].Rotation | (byte)1));
+                                    PnlJalsavo.RotateSelObjs((short)(PnlJalsavo[PnlJalsavo.objSel].Rotation | 1));
                                 }
                                 else
                                 {
-                                    m_point1.Y += (float)(19 * PnlJalsavo.ZoomSetting);
-                                    m_point2.Y += (float)(19 * PnlJalsavo.ZoomSetting);
+                                    m_point1.Y += 19 * PnlJalsavo.ZoomSetting;
+                                    m_point2.Y += 19 * PnlJalsavo.ZoomSetting;
 
                                     PnlJalsavo.MoveSelObjs(m_point1, m_point2);
-                                    PnlJalsavo.RotateSelObjs((short)((short)(PnlJalsavo[PnlJalsavo.objSel].Rotation & (byte)8) | (byte)2 | (byte)1));
+                                    PnlJalsavo.RotateSelObjs((short)((PnlJalsavo[PnlJalsavo.objSel].Rotation & 8) | 2 | 1));
                                 }
                             }
                         }
@@ -385,11 +384,11 @@ namespace ProgJalsavo
                                     m_point1 = PnlJalsavo[PnlJalsavo.objSel].DrawPoint1;
                                     m_point2 = PnlJalsavo[PnlJalsavo.objSel].DrawPoint2;
 
-                                    m_point1.X += (float)PnlJalsavo.ZoomSetting;
-                                    m_point2.X += (float)PnlJalsavo.ZoomSetting;
+                                    m_point1.X += PnlJalsavo.ZoomSetting;
+                                    m_point2.X += PnlJalsavo.ZoomSetting;
 
-                                    m_point1.Y += (float)PnlJalsavo.ZoomSetting;
-                                    m_point2.Y += (float)PnlJalsavo.ZoomSetting;
+                                    m_point1.Y += PnlJalsavo.ZoomSetting;
+                                    m_point2.Y += PnlJalsavo.ZoomSetting;
 
                                     PnlJalsavo.MoveSelObjs(m_point1, m_point2);
                                 }
@@ -398,11 +397,11 @@ namespace ProgJalsavo
                                     m_point1 = PnlJalsavo[PnlJalsavo.objSel].DrawPoint1;
                                     m_point2 = PnlJalsavo[PnlJalsavo.objSel].DrawPoint2;
 
-                                    m_point1.X -= (float)PnlJalsavo.ZoomSetting;
-                                    m_point2.X -= (float)PnlJalsavo.ZoomSetting;
+                                    m_point1.X -= PnlJalsavo.ZoomSetting;
+                                    m_point2.X -= PnlJalsavo.ZoomSetting;
 
-                                    m_point1.Y -= (float)PnlJalsavo.ZoomSetting;
-                                    m_point2.Y -= (float)PnlJalsavo.ZoomSetting;
+                                    m_point1.Y -= PnlJalsavo.ZoomSetting;
+                                    m_point2.Y -= PnlJalsavo.ZoomSetting;
 
                                     PnlJalsavo.MoveSelObjs(m_point1, m_point2);
                                 }
@@ -412,8 +411,8 @@ namespace ProgJalsavo
                                 m_point1 = PnlJalsavo[PnlJalsavo.objSel].DrawPoint1;
                                 m_point2 = PnlJalsavo[PnlJalsavo.objSel].DrawPoint2;
 
-                                m_point1.Y += (float)PnlJalsavo.ZoomSetting;
-                                m_point2.Y += (float)PnlJalsavo.ZoomSetting;
+                                m_point1.Y += PnlJalsavo.ZoomSetting;
+                                m_point2.Y += PnlJalsavo.ZoomSetting;
 
                                 PnlJalsavo.MoveSelObjs(m_point1, m_point2);
                             }
@@ -422,8 +421,8 @@ namespace ProgJalsavo
                                 m_point1 = PnlJalsavo[PnlJalsavo.objSel].DrawPoint1;
                                 m_point2 = PnlJalsavo[PnlJalsavo.objSel].DrawPoint2;
 
-                                m_point1.Y -= (float)PnlJalsavo.ZoomSetting;
-                                m_point2.Y -= (float)PnlJalsavo.ZoomSetting;
+                                m_point1.Y -= PnlJalsavo.ZoomSetting;
+                                m_point2.Y -= PnlJalsavo.ZoomSetting;
 
                                 PnlJalsavo.MoveSelObjs(m_point1, m_point2);
                             }

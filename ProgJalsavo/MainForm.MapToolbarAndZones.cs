@@ -174,7 +174,7 @@ namespace ProgJalsavo
         {
             // Only the Up and Down arrows pass, so the plan can be changed by arrows but the combo
             // box can't be typed into.
-            if (e.KeyValue != (char)Keys.Up && e.KeyValue != (char)Keys.Down)
+            if (e.KeyValue != (int)Keys.Up && e.KeyValue != (int)Keys.Down)
                 e.SuppressKeyPress = true;
         }
         private void ToolTextBoxStripMap_TextChanged(object sender, EventArgs e)
@@ -316,7 +316,7 @@ namespace ProgJalsavo
                 checkedListBox1.CheckOnClick = true;
                 // Tag tells btOK and the selection handler which list is open: 0 zones, 1
                 // commands, 2 areas.
-                checkedListBox1.Tag = (int)0; /* 0=Zone */
+                checkedListBox1.Tag = 0; /* 0=Zone */
                 PnlCheckedListBox1.Top = ToolBarStripMain.Top + ToolBarStripMain.Height;
                 PnlCheckedListBox1.Left = StripOggetti.Left - PnlCheckedListBox1.Width;
                 // The panel height is derived from the clicked button's position in
@@ -384,7 +384,7 @@ namespace ProgJalsavo
                 if (!bCheck) checkedListBox1.SetItemChecked(0, true);
 
                 checkedListBox1.CheckOnClick = true;
-                checkedListBox1.Tag = (int)1; /* 1=Comandi */
+                checkedListBox1.Tag = 1; /* 1=Comandi */
                 PnlCheckedListBox1.Top = ToolBarStripMain.Top + ToolBarStripMain.Height;
                 PnlCheckedListBox1.Left = StripOggetti.Left - PnlCheckedListBox1.Width;
                 PnlCheckedListBox1.Height = Comando.Bounds.Y - 2 * Comando.Bounds.Height + StripControlli.Top;
@@ -426,7 +426,7 @@ namespace ProgJalsavo
                 // Clicking only selects an entry and previews its area; it does not toggle the
                 // check.
                 checkedListBox1.CheckOnClick = false;
-                checkedListBox1.Tag = (int)2; /* 2=AreaSensibile */
+                checkedListBox1.Tag = 2; /* 2=AreaSensibile */
                 PnlCheckedListBox1.Top = ToolBarStripMain.Top + ToolBarStripMain.Height;
                 PnlCheckedListBox1.Left = StripOggetti.Left - PnlCheckedListBox1.Width;
                 PnlCheckedListBox1.Height = AreaSensibile.Bounds.Y - 2 * AreaSensibile.Bounds.Height + StripControlli.Top;
@@ -571,7 +571,7 @@ namespace ProgJalsavo
                     // drawObj is switched to 1 so the area goes into the area layer. It is then
                     // set back to 0 and objSel is restored.
                     PnlJalsavo.drawObj = 1;
-                    PnlJalsavo.AddObjsOrgSize(TIPO_DISEGNO.AreaSensibile, new PointF((float)dp[1, iPiantina][objtoremove].obj.X1, (float)dp[1, iPiantina][objtoremove].obj.Y1), new PointF((float)dp[1, iPiantina][objtoremove].obj.X2, (float)dp[1, iPiantina][objtoremove].obj.Y2));
+                    PnlJalsavo.AddObjsOrgSize(TIPO_DISEGNO.AreaSensibile, new PointF(dp[1, iPiantina][objtoremove].obj.X1, dp[1, iPiantina][objtoremove].obj.Y1), new PointF(dp[1, iPiantina][objtoremove].obj.X2, dp[1, iPiantina][objtoremove].obj.Y2));
                     PnlJalsavo.drawObj = 0;
                     PnlJalsavo.objSel = ostk;
                     PnlJalsavo.areaSel = 0;

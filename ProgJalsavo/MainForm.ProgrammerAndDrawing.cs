@@ -105,7 +105,7 @@ namespace ProgJalsavo
             }
         }
 
-        private void CheckDataProgrammingChange1()
+        private void CheckDataProgrammingChangeAfterReading()
         {
             if (!administratorTool) 
             {
@@ -150,7 +150,7 @@ namespace ProgJalsavo
                     this.dp.Deserialize(buffer);
 
                     this.Invoke(new DelegateProgrammingParameter(SetFields), new object[] { dp });
-                    this.Invoke(new DelegateVoidParameter(CheckDataProgrammingChange1));
+                    this.Invoke(new DelegateVoidParameter(CheckDataProgrammingChangeAfterReading));
 
                     MessageBox.Show(GetLabel("MsgLoadOk"));
 
@@ -398,11 +398,11 @@ namespace ProgJalsavo
 							{
 								// Snaps to the zoom grid by dividing by the zoom, rounding, and
 								// multiplying back. With zoom 4, a click at X = 10 lands on 8.
-								m_point1.X = (float)((int)(Math.Round((double)(e.X/PnlJalsavo.ZoomSetting))*PnlJalsavo.ZoomSetting));
-								m_point2.X = (float)((int)(Math.Round((double)(e.X/PnlJalsavo.ZoomSetting))*PnlJalsavo.ZoomSetting));
+								m_point1.X = (int)(Math.Round(e.X / PnlJalsavo.ZoomSetting) * PnlJalsavo.ZoomSetting);
+								m_point2.X = (int)(Math.Round(e.X / PnlJalsavo.ZoomSetting) * PnlJalsavo.ZoomSetting);
 								
-								m_point1.Y = (float)((int)(Math.Round((double)(e.Y/PnlJalsavo.ZoomSetting))*PnlJalsavo.ZoomSetting));
-								m_point2.Y = (float)((int)(Math.Round((double)(e.Y/PnlJalsavo.ZoomSetting))*PnlJalsavo.ZoomSetting));
+								m_point1.Y = (int)(Math.Round(e.Y / PnlJalsavo.ZoomSetting) * PnlJalsavo.ZoomSetting);
+								m_point2.Y = (int)(Math.Round(e.Y / PnlJalsavo.ZoomSetting) * PnlJalsavo.ZoomSetting);
 
                                 m_Drawing = true;
 								x2y2Obj = true;
@@ -421,8 +421,8 @@ namespace ProgJalsavo
 								idObj == TIPO_DISEGNO.Luce ||
 								idObj == TIPO_DISEGNO.Altro)
 							{
-								m_point1.X = (float)((int)(Math.Round((double)(e.X/PnlJalsavo.ZoomSetting))*PnlJalsavo.ZoomSetting));
-								m_point1.Y = (float)((int)(Math.Round((double)(e.Y/PnlJalsavo.ZoomSetting))*PnlJalsavo.ZoomSetting));
+								m_point1.X = (int)(Math.Round(e.X / PnlJalsavo.ZoomSetting) * PnlJalsavo.ZoomSetting);
+								m_point1.Y = (int)(Math.Round(e.Y / PnlJalsavo.ZoomSetting) * PnlJalsavo.ZoomSetting);
 								m_point2 = m_point1;
 
 								// The panel receives zoomed screen coordinates. The points are
@@ -430,8 +430,8 @@ namespace ProgJalsavo
 								// units. drawObj is read only after AddObjs has run.
 								PnlJalsavo.AddObjs(idObj, m_point1, m_point2);
 
-                                m_point1.X = (float)((int)Math.Round((double)(m_point1.X / PnlJalsavo.ZoomSetting)));
-                                m_point1.Y = (float)((int)Math.Round((double)(m_point1.Y / PnlJalsavo.ZoomSetting)));
+                                m_point1.X = (int)Math.Round(m_point1.X / PnlJalsavo.ZoomSetting);
+                                m_point1.Y = (int)Math.Round(m_point1.Y / PnlJalsavo.ZoomSetting);
                                 m_point2 = m_point1;
 
                                 this.dp.AddObjsOrgSize(this.iPiantina, PnlJalsavo.drawObj, idObj, m_point1, m_point2);
@@ -446,11 +446,11 @@ namespace ProgJalsavo
 							#region "Area"
 							if (idObj == TIPO_DISEGNO.AreaSensibile)
 							{
-								m_point1.X = (float)((int)(Math.Round((double)(e.X/PnlJalsavo.ZoomSetting))*PnlJalsavo.ZoomSetting));
-								m_point2.X = (float)((int)(Math.Round((double)(e.X/PnlJalsavo.ZoomSetting))*PnlJalsavo.ZoomSetting));
+								m_point1.X = (int)(Math.Round(e.X / PnlJalsavo.ZoomSetting) * PnlJalsavo.ZoomSetting);
+								m_point2.X = (int)(Math.Round(e.X / PnlJalsavo.ZoomSetting) * PnlJalsavo.ZoomSetting);
 								
-								m_point1.Y = (float)((int)(Math.Round((double)(e.Y/PnlJalsavo.ZoomSetting))*PnlJalsavo.ZoomSetting));
-								m_point2.Y = (float)((int)(Math.Round((double)(e.Y/PnlJalsavo.ZoomSetting))*PnlJalsavo.ZoomSetting));
+								m_point1.Y = (int)(Math.Round(e.Y / PnlJalsavo.ZoomSetting) * PnlJalsavo.ZoomSetting);
+								m_point2.Y = (int)(Math.Round(e.Y / PnlJalsavo.ZoomSetting) * PnlJalsavo.ZoomSetting);
 
 								m_Drawing = true;
 								x2y2Obj = true;
@@ -480,8 +480,8 @@ namespace ProgJalsavo
 							// Both endpoints are converted to plan units. The object is completed
 							// only if they differ by at least one unit on either axis; otherwise
 							// the click is ignored and drawing continues.
-							Point m_point1_temp = new Point((short)Math.Round((double)(m_point1.X/PnlJalsavo.ZoomSetting)), (short)Math.Round((double)(m_point1.Y/PnlJalsavo.ZoomSetting)));
-							Point m_point2_temp = new Point((short)Math.Round((double)(m_point2.X/PnlJalsavo.ZoomSetting)), (short)Math.Round((double)(m_point2.Y/PnlJalsavo.ZoomSetting)));
+							Point m_point1_temp = new Point((short)Math.Round(m_point1.X / PnlJalsavo.ZoomSetting), (short)Math.Round(m_point1.Y / PnlJalsavo.ZoomSetting));
+							Point m_point2_temp = new Point((short)Math.Round(m_point2.X / PnlJalsavo.ZoomSetting), (short)Math.Round(m_point2.Y / PnlJalsavo.ZoomSetting));
 
 							if (Math.Abs(m_point1_temp.X - m_point2_temp.X) >= 1 || Math.Abs(m_point1_temp.Y - m_point2_temp.Y) >= 1) 
 							{	
@@ -490,8 +490,8 @@ namespace ProgJalsavo
                                 // temp keeps the first point, because m_point1 may be overwritten
                                 // below.
                                 PointF temp = m_point1;
-								m_point2.X = (float)((int)(Math.Round((double)(e.X/PnlJalsavo.ZoomSetting))*PnlJalsavo.ZoomSetting));
-								m_point2.Y = (float)((int)(Math.Round((double)(e.Y/PnlJalsavo.ZoomSetting))*PnlJalsavo.ZoomSetting));
+								m_point2.X = (int)(Math.Round(e.X / PnlJalsavo.ZoomSetting) * PnlJalsavo.ZoomSetting);
+								m_point2.Y = (int)(Math.Round(e.Y / PnlJalsavo.ZoomSetting) * PnlJalsavo.ZoomSetting);
 
 								// For a sensitive area, the corners are swapped per axis so that
 								// m_point1 is top-left and m_point2 is bottom-right. Lines keep
@@ -512,10 +512,10 @@ namespace ProgJalsavo
 
 								PnlJalsavo.AddObjs(idObj, m_point1, m_point2);
 
-                                m_point1.X = (float)((int)Math.Round((double)(m_point1.X / PnlJalsavo.ZoomSetting)));
-                                m_point1.Y = (float)((int)Math.Round((double)(m_point1.Y / PnlJalsavo.ZoomSetting)));
-                                m_point2.X = (float)((int)Math.Round((double)(m_point2.X / PnlJalsavo.ZoomSetting)));
-                                m_point2.Y = (float)((int)Math.Round((double)(m_point2.Y / PnlJalsavo.ZoomSetting)));
+                                m_point1.X = (int)Math.Round(m_point1.X / PnlJalsavo.ZoomSetting);
+                                m_point1.Y = (int)Math.Round(m_point1.Y / PnlJalsavo.ZoomSetting);
+                                m_point2.X = (int)Math.Round(m_point2.X / PnlJalsavo.ZoomSetting);
+                                m_point2.Y = (int)Math.Round(m_point2.Y / PnlJalsavo.ZoomSetting);
 
 								this.dp.AddObjsOrgSize(this.iPiantina, PnlJalsavo.drawObj, idObj, m_point1, m_point2);
 								this.CheckDataProgrammingChange();
@@ -600,8 +600,8 @@ namespace ProgJalsavo
 				// the new one is drawn.
 				PnlJalsavo.Refresh();
 
-				m_point2.X = (float)((int)(Math.Round((double)(e.X/PnlJalsavo.ZoomSetting))*PnlJalsavo.ZoomSetting));
-				m_point2.Y = (float)((int)(Math.Round((double)(e.Y/PnlJalsavo.ZoomSetting))*PnlJalsavo.ZoomSetting));
+				m_point2.X = (int)(Math.Round(e.X / PnlJalsavo.ZoomSetting) * PnlJalsavo.ZoomSetting);
+				m_point2.Y = (int)(Math.Round(e.Y / PnlJalsavo.ZoomSetting) * PnlJalsavo.ZoomSetting);
 
                 // Rounding can push the snapped point past the margin, so the bounds are checked
                 // again.
@@ -610,16 +610,14 @@ namespace ProgJalsavo
                     return;
                 }
 
-                Point m_point1_temp = new Point((short)Math.Round((double)(m_point1.X / PnlJalsavo.ZoomSetting)), (short)Math.Round((double)(m_point1.Y / PnlJalsavo.ZoomSetting)));
-                Point m_point2_temp = new Point((short)Math.Round((double)(m_point2.X / PnlJalsavo.ZoomSetting)), (short)Math.Round((double)(m_point2.Y / PnlJalsavo.ZoomSetting)));
+                Point m_point1_temp = new Point((short)Math.Round(m_point1.X / PnlJalsavo.ZoomSetting), (short)Math.Round(m_point1.Y / PnlJalsavo.ZoomSetting));
+                Point m_point2_temp = new Point((short)Math.Round(m_point2.X / PnlJalsavo.ZoomSetting), (short)Math.Round(m_point2.Y / PnlJalsavo.ZoomSetting));
 				
                 // The preview follows the same one-plan-unit rule that the completing click uses.
                 if (Math.Abs(m_point1_temp.X - m_point2_temp.X) >= 1 || Math.Abs(m_point1_temp.Y - m_point2_temp.Y) >= 1)
 				{
                     // The preview pen is one zoom step wide.
-                    float pWidth = (float)PnlJalsavo.ZoomSetting;
-
-					Pen myPen = new Pen(Color.White, pWidth);
+					Pen myPen = new Pen(Color.White, PnlJalsavo.ZoomSetting);
                     Graphics g = PnlJalsavo.CreateGraphics();
                     if (this.idObj == TIPO_DISEGNO.AreaSensibile)
                         PnlJalsavo.DrawAreaSens(g, myPen, m_point1, m_point2);

@@ -794,15 +794,12 @@ namespace ProgJalsavo
             MnuProgram.PerformClick();
         }
 
-        /// <summary>
-        /// This handler forwards to MnuInfo; the _1 variant forwards to MnuHelp.
-        /// </summary>
-        private void TSButtonHelp_Click(object sender, EventArgs e)
+        private void TSButtonInfo_Click(object sender, EventArgs e)
         {
             MnuInfo.PerformClick();
         }
 
-        private void TSButtonHelp_Click_1(object sender, EventArgs e)
+        private void TSButtonHelp_Click(object sender, EventArgs e)
         {
             MnuHelp.PerformClick();
         }

@@ -256,7 +256,7 @@ namespace Embedded_Prog_AmicaWEB.Tests
             Assert.False(letto.Deserialize(new byte[10]));
             Assert.Equal("UFFICIO", letto.NetBIOSName);
             DataProgramming copia = new DataProgramming();
-            copia.CopyTo(dp);
+            copia.CopyFrom(dp);
             Assert.Equal(b, copia.Serialize());
         }
     }

@@ -80,7 +80,7 @@ namespace ProgJalsavo.Tests
             dp.AddObjsOrgSize(0, 0, TIPO_DISEGNO.Luce, new PointF(5, 6), new PointF(5, 6));
             DataProgramming copia = new DataProgramming();
             Assert.False(copia.Equals(dp));
-            copia.CopyTo(dp);
+            copia.CopyFrom(dp);
             Assert.True(copia.Equals(dp));
 
             // The copy is deep: later edits of dp leave it as it was.
@@ -90,7 +90,7 @@ namespace ProgJalsavo.Tests
             Assert.False(copia.Equals(dp));
 
             // Screen points are not content; an emptied map equals a null one.
-            dp.CopyTo(copia);
+            dp.CopyFrom(copia);
             dp.objsp[0][0][0].obj.DrawPoint1 = new PointF(1, 1);
             Assert.True(dp.Equals(copia));
             dp.DeleteObjs(0, 0, 0);
