@@ -445,27 +445,27 @@ namespace ProgJalsavo
                         {
                             if ((PnlJalsavo[PnlJalsavo.objSel].Zone > 0) || (PnlJalsavo[PnlJalsavo.objSel].Command > 0))
                             {
-                                short z2 ;
+                                short rotation ;
                                 // Non-door objects with a zone or command cycle 0 → 1 → 3 → 2 → 0,
                                 // and any other value resets to 0. iborder is not used here, so
                                 // rotate and both mirrors act the same. No points are moved.
                                 switch (PnlJalsavo[PnlJalsavo.objSel].Rotation)
                                 {
                                     case 0:
-                                        z2 = 1;
+                                        rotation = 1;
                                         break;
                                     case 1:
-                                        z2 = 3;
+                                        rotation = 3;
                                         break;
                                     case 3:
-                                        z2 = 2;
+                                        rotation = 2;
                                         break;
                                     default:
-                                        z2 = 0;
+                                        rotation = 0;
                                         break;
                                 }
 
-                                PnlJalsavo.RotateSelObjs(z2);
+                                PnlJalsavo.RotateSelObjs(rotation);
 
                                 dp[PnlJalsavo.drawObj, iPiantina][PnlJalsavo.objSel].obj = PnlJalsavo[PnlJalsavo.objSel];
                                 CheckDataProgrammingChange();

@@ -514,7 +514,7 @@ namespace ProgJalsavo
         private void checkedListBox1_SelectedIndexChanged(object sender, EventArgs e)
         {
             // -1 means no area is to be previewed.
-            int objtoremove = -1;
+            int areaToShow = -1;
             // With more than one entry, exactly one stays checked: the selected entry wins over
             // others, and if none is checked the selected or first entry is checked. A list
             // holding only "none" has it forced on.
@@ -541,7 +541,7 @@ namespace ProgJalsavo
             if (PnlJalsavo.objSel >= 0 && IsNumeric(checkedListBox1.Tag) && checkedListBox1.SelectedIndices.Count == 1 && (int)checkedListBox1.Tag == 2)
             {
                 // "none" gives 0, and the decrement below turns it into -1.
-                objtoremove = 0;
+                areaToShow = 0;
                 if (checkedListBox1.SelectedIndices[0] > 0)
                 {
                     string checkitemssa = (string)checkedListBox1.SelectedItem;
@@ -550,14 +550,14 @@ namespace ProgJalsavo
                         // The number is taken from the text before the last colon, so " 03" gives
                         // 3.
                         checkitemssa = checkitemssa.Substring(0, checkitemssa.LastIndexOf(":")).Trim();
-                        if (!int.TryParse(checkitemssa, System.Globalization.NumberStyles.Integer, null, out objtoremove))
+                        if (!int.TryParse(checkitemssa, System.Globalization.NumberStyles.Integer, null, out areaToShow))
                         {
-                            objtoremove = 0;
+                            areaToShow = 0;
                         }
                     }
                 }
                 // Converts the 1-based list number to an index in the area array, so 3 becomes 2.
-                objtoremove--;
+                areaToShow--;
             }
 
             // When areas aren't displayed, the area layer is cleared and only the chosen area is
@@ -565,20 +565,20 @@ namespace ProgJalsavo
             if (!viewObject)
             {
                 PnlJalsavo.DeleteAllObjs(1);
-                if (objtoremove >= 0)
+                if (areaToShow >= 0)
                 {
                     int ostk = PnlJalsavo.objSel;
                     // drawObj is switched to 1 so the area goes into the area layer. It is then
                     // set back to 0 and objSel is restored.
                     PnlJalsavo.drawObj = 1;
-                    PnlJalsavo.AddObjsOrgSize(TIPO_DISEGNO.AreaSensibile, new PointF(dp[1, iPiantina][objtoremove].obj.X1, dp[1, iPiantina][objtoremove].obj.Y1), new PointF(dp[1, iPiantina][objtoremove].obj.X2, dp[1, iPiantina][objtoremove].obj.Y2));
+                    PnlJalsavo.AddObjsOrgSize(TIPO_DISEGNO.AreaSensibile, new PointF(dp[1, iPiantina][areaToShow].obj.X1, dp[1, iPiantina][areaToShow].obj.Y1), new PointF(dp[1, iPiantina][areaToShow].obj.X2, dp[1, iPiantina][areaToShow].obj.Y2));
                     PnlJalsavo.drawObj = 0;
                     PnlJalsavo.objSel = ostk;
                     PnlJalsavo.areaSel = 0;
                 }
             }
             else
-                PnlJalsavo.areaSel = objtoremove;
+                PnlJalsavo.areaSel = areaToShow;
         }
         /// <summary>
         /// Only acts while the panel is open: it clears the area highlight and removes any preview
