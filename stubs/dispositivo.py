@@ -14,9 +14,9 @@ voice messages 'M', images '1'..'5') and gives it back on a read.
 --muto    reads and never answers (the program then times out)
 --corto   answers every read one byte short (a faulty device)
 --udp     as the AMICAWEB device: starts with its factory network settings in 'P' (the 132-byte
-          image of Embedded_Prog_AmicaWEB's DataProgramming) and answers the LAN search ("AMICAWEB?" on this UDP
-          port, 127.0.0.1 only) by sending 'P' to the asker's address at the outbound port
-          (MyUDPoPort, bytes 42-43 of 'P')
+          image of Embedded_Prog_AmicaWEB's DataProgramming) and answers the LAN search
+          ("AMICAWEB?" on this UDP port, 127.0.0.1 only) by sending 'P' to the asker's address at
+          the outbound port (MyUDPoPort, bytes 42-43 of 'P')
 It prints "pronto" once the link is in place, and removes the link when it is stopped.
 """
 import argparse
