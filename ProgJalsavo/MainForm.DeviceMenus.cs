@@ -302,30 +302,30 @@ namespace ProgJalsavo
 		
 		void lblcheckedListBox1_MouseMove(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
-			PointF lblLabel1Location;
+			PointF pnlLocation;
 			Console.WriteLine(e.Button);
 			if (e.Button == MouseButtons.Left){
-				lblLabel1Location = PnlCheckedListBox1.Location;
+				pnlLocation = PnlCheckedListBox1.Location;
 				
 				// The offset is measured from m_startmove, and the list is kept between the
 				// toolbars and left of StripOggetti.
-				lblLabel1Location.X += e.X - m_startmove.X;
-				lblLabel1Location.Y += e.Y - m_startmove.Y;
+				pnlLocation.X += e.X - m_startmove.X;
+				pnlLocation.Y += e.Y - m_startmove.Y;
 				
-				if (lblLabel1Location.X < 0)
-					lblLabel1Location.X = 0;
-				if (lblLabel1Location.Y < ToolBarStripMain.Top + ToolBarStripMain.Height)
-					lblLabel1Location.Y = ToolBarStripMain.Top + ToolBarStripMain.Height;
+				if (pnlLocation.X < 0)
+					pnlLocation.X = 0;
+				if (pnlLocation.Y < ToolBarStripMain.Top + ToolBarStripMain.Height)
+					pnlLocation.Y = ToolBarStripMain.Top + ToolBarStripMain.Height;
 				
-				if (lblLabel1Location.X > StripOggetti.Left - PnlCheckedListBox1.Width)
-					lblLabel1Location.X = StripOggetti.Left - PnlCheckedListBox1.Width;
+				if (pnlLocation.X > StripOggetti.Left - PnlCheckedListBox1.Width)
+					pnlLocation.X = StripOggetti.Left - PnlCheckedListBox1.Width;
 				
-				if (lblLabel1Location.Y > ToolBarStripMap.Top - PnlCheckedListBox1.Height)
-					lblLabel1Location.Y = ToolBarStripMap.Top - PnlCheckedListBox1.Height;
+				if (pnlLocation.Y > ToolBarStripMap.Top - PnlCheckedListBox1.Height)
+					pnlLocation.Y = ToolBarStripMap.Top - PnlCheckedListBox1.Height;
 				
 								
-				PnlCheckedListBox1.Left = (int)lblLabel1Location.X;
-				PnlCheckedListBox1.Top = (int)lblLabel1Location.Y;
+				PnlCheckedListBox1.Left = (int)pnlLocation.X;
+				PnlCheckedListBox1.Top = (int)pnlLocation.Y;
 			}
 		}
 
